@@ -48,7 +48,7 @@ public class doubleCoin : MonoBehaviour
 
     private void OnDisable()
     {
-        EventHub.AttachListener(DataConstants.DOUBLE_COINS_EVENT_KEY, PlayDoubleCoinAnimation);
+        EventHub.DetachListener(DataConstants.DOUBLE_COINS_EVENT_KEY, PlayDoubleCoinAnimation);
     }
 
 }

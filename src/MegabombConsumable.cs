@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// The megabomb the player owns: its upgrade level and how many are held. PlayerInventory saves
+/// both through PlayerPrefsManager after each change.
+/// </summary>
+public class MegabombConsumable
+{
+    int level;
+    int quantity;
+
+    public MegabombConsumable(int level, int quantity)
+    {
+        this.level = level;
+        this.quantity = quantity;
+    }
+
+    public int GetLevel()
+    {
+        return level;
+    }
+
+    public void SetLevel(int level)
+    {
+        this.level = level;
+    }
+
+    public int GetQuantity()
+    {
+        return quantity;
+    }
+
+    public void SetQuantity(int quantity)
+    {
+        this.quantity = quantity;
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// In the level scene. When the level starts, the player's ship (already in the scene at its start
+/// point) is put below the screen and flies up to that start point.
+/// </summary>
+public class PlayerSpwanManager : MonoBehaviour
+{
+    [SerializeField]
+    private float entryDistance = 8f;
+
+    void Start()
+    {
+        PlayerMovement player = GameObject.FindWithTag(DataConstants.STR_PLAYER_TAG).GetComponent<PlayerMovement>();
+        Vector3 startPoint = player.transform.position;
+        player.transform.position = new Vector3(startPoint.x, startPoint.y - entryDistance, startPoint.z);
+        // The ship's own movement carries it up to the start point.
+        player.desiredPos = startPoint;
+    }
+}

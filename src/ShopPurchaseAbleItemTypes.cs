@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Consumables sold in the in-game shop for in-game currency.
+/// </summary>
+public enum ShopPurchaseAbleItemTypes
+{
+    megaBomb,
+    shield,
+    rapidFire
+}

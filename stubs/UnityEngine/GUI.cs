@@ -1,0 +1,33 @@
+// Stand-in for Unity's immediate-mode GUI: GUI.Label keeps its text in Host.GuiLabels; GUILayout draws nothing.
+namespace UnityEngine
+{
+    public static class GUI
+    {
+        public static void Label(Rect position, string text) => Host.GuiLabels.Add(text);
+        public static void Label(Rect position, string text, GUIStyle style) => Host.GuiLabels.Add(text);
+    }
+
+    public class GUIStyle
+    {
+        public GUIStyleState normal { get; set; } = new GUIStyleState();
+        public TextAnchor alignment { get; set; }
+        public int fontSize { get; set; }
+    }
+
+    public class GUIStyleState
+    {
+        public Color textColor { get; set; } = Color.black;
+    }
+
+    /// <summary>Editor lists (inspector drawing); nothing is drawn and no button is ever pressed.</summary>
+    public static class GUILayout
+    {
+        public static void Label(string text, params GUILayoutOption[] options) { }
+        public static bool Button(string text, params GUILayoutOption[] options) => false;
+    }
+
+    public sealed class GUILayoutOption
+    {
+        internal GUILayoutOption() { }
+    }
+}
