@@ -383,6 +383,7 @@ namespace UnityEngine
         // ---------------- the frame ----------------
         internal static void Step()
         {
+            ProcessDestroys(false); // asked for between frames (by the host or a test): belongs to the last frame's end
             Time.BeginFrame();
             Input.BeginFrame();
             objects.RemoveAll(g => g.destroyed);
@@ -486,8 +487,17 @@ namespace UnityEngine
         static bool Valid(Collider2D c)
         {
             if (c.destroyed || !c.enabledField || !c.go.activeInHierarchy) return false;
-            Rigidbody2D rb = c.attachedRigidbody;
+            Rigidbody2D rb = BodyOf(c);
             return rb == null || rb.simulated;
+        }
+
+        /// <summary>The Rigidbody2D on the collider's object or its nearest parent that has one.</summary>
+        internal static Rigidbody2D BodyOf(Collider2D c)
+        {
+            for (Transform t = c.go.transform; t != null; t = t.parentTransform)
+                foreach (Component k in t.go.components)
+                    if (k is Rigidbody2D rb && !rb.destroyed) return rb;
+            return null;
         }
 
         static Shape ShapeOf(Collider2D c)
@@ -532,7 +542,7 @@ namespace UnityEngine
             foreach (Component c in components.ToArray())
             {
                 if (!(c is Collider2D col) || col.destroyed || !col.enabledField || !col.go.activeInHierarchy) continue;
-                Rigidbody2D rb = col.attachedRigidbody;
+                Rigidbody2D rb = BodyOf(col);
                 if (rb != null && !rb.simulated) continue;
                 cols.Add(col);
                 shapes.Add(ShapeOf(col));
@@ -541,22 +551,32 @@ namespace UnityEngine
             var now = new HashSet<(Collider2D, Collider2D)>();
             var found = new List<(int, int)>();
             // sweep along x: only shapes whose x ranges meet are compared
-            var order = new int[cols.Count];
-            var minX = new float[cols.Count];
-            for (int i = 0; i < order.Length; i++)
+            int n = cols.Count;
+            var order = new int[n];
+            var minX = new float[n];
+            var maxX = new float[n];
+            var objs = new GameObject[n];
+            for (int i = 0; i < n; i++)
             {
                 order[i] = i;
                 minX[i] = MinX(shapes[i]);
+                maxX[i] = MaxX(shapes[i]);
+                objs[i] = cols[i].go;
             }
             Array.Sort((float[])minX.Clone(), order);
-            for (int oi = 0; oi < order.Length; oi++)
-                for (int oj = oi + 1; oj < order.Length && minX[order[oj]] <= MaxX(shapes[order[oi]]); oj++)
+            for (int oi = 0; oi < n; oi++)
+            {
+                int a = order[oi];
+                float limit = maxX[a];
+                for (int oj = oi + 1; oj < n && minX[order[oj]] <= limit; oj++)
                 {
-                    int i = Math.Min(order[oi], order[oj]), j = Math.Max(order[oi], order[oj]);
-                    if (cols[i].go == cols[j].go) continue;
-                    if (bodies[i] != null && (object)bodies[i] == bodies[j]) continue;
+                    int b = order[oj];
+                    int i = a < b ? a : b, j = a < b ? b : a;
+                    if (ReferenceEquals(objs[i], objs[j])) continue;
+                    if (!ReferenceEquals(bodies[i], null) && ReferenceEquals(bodies[i], bodies[j])) continue;
                     if (Overlap(shapes[i], shapes[j])) found.Add((i, j));
                 }
+            }
             found.Sort();
             var entered = new List<(Collider2D, Collider2D)>();
             foreach (var (i, j) in found)
@@ -571,7 +591,11 @@ namespace UnityEngine
             overlaps = now;
             foreach (var (a, b) in entered)
             {
-                if (!Valid(a) || !Valid(b)) continue;
+                if (!Valid(a) || !Valid(b))
+                {
+                    now.Remove((a, b)); // switched off by an earlier message this frame: may enter later
+                    continue;
+                }
                 Send(a.go, cb => cb.TriggerEnter, b);
                 Send(b.go, cb => cb.TriggerEnter, a);
             }

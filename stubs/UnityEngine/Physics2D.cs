@@ -6,7 +6,7 @@ namespace UnityEngine
         public bool isTrigger;
         public Vector2 offset;
 
-        public Rigidbody2D attachedRigidbody => go?.GetComponentInParent<Rigidbody2D>(true);
+        public Rigidbody2D attachedRigidbody => go == null ? null : Engine.BodyOf(this);
 
         /// <summary>The box this collider is checked as (unscaled).</summary>
         internal virtual Vector2 BoxSize => new Vector2(1f, 1f);
