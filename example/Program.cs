@@ -120,7 +120,7 @@ public static class Commands
         Button button = Find(path).GetComponent<Button>();
         if (!button.interactable) return path + " is locked";
         button.onClick.Invoke();
-        Host.Step();
+        Frame();
         return "";
     }
 
@@ -128,7 +128,7 @@ public static class Commands
     {
         UnityEngine.UI.Toggle toggle = Find(path).GetComponent<UnityEngine.UI.Toggle>();
         toggle.isOn = !toggle.isOn;
-        Host.Step();
+        Frame();
         return "";
     }
 
@@ -146,8 +146,15 @@ public static class Commands
         }
         handlers.end();
         Host.SetPointer(start + new Vector2(dx, 0), false);
-        Host.Step();
+        Frame();
         return "";
+    }
+
+    /// <summary>The frame of a tap, and the next, which starts what a scene load brought.</summary>
+    static void Frame()
+    {
+        Host.Step();
+        Host.Step();
     }
 
     /// <summary>The saved prefs, as the prefs file holds them.</summary>
