@@ -47,6 +47,7 @@ public class StoreController : MonoBehaviour
         {
             storeViewInstance.dataCell.icon.sprite = storeViewInstance.GetIcon(packageItem.item, true);
             storeViewInstance.dataCell.GetComponent<Button>().interactable = true;
+            storeViewInstance.dataCell.price.gameObject.SetActive(true);
         }
 
         // Every package is written into the one shared dataCell and then handed to

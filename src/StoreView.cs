@@ -37,6 +37,7 @@ public class StoreView : MonoBehaviour
     public void InitCellInCanvas(string storeID)
     {
         StoreDataCellItem cell = Instantiate(dataCell, storeList);
+        cell.name = dataCell.type.ToString();
         cell.gameObject.SetActive(true);
         cell.GetComponent<Button>().onClick.AddListener(() => storeControllerInstance.PurchaseItem(storeID));
         cells.Add(cell);
