@@ -44,7 +44,7 @@ public static class Commands
         DragHandlers.Clear();
         Scenes.Register();
         SceneManager.LoadScene("MainMenu");
-        Host.Step();
+        Frame();
     }
 
     public static string Do(string line)
@@ -92,11 +92,13 @@ public static class Commands
         if (!go || !go.activeInHierarchy) return;
         foreach (Component c in go.GetComponents<Component>())
         {
+            if (c is Behaviour on && !on.enabled) continue;
             string shown = c is Text t ? t.text
                 : c is TMPro.TMP_Text tmp ? tmp.text
                 : c is Button b ? "button " + (b.interactable ? "[on]" : "[off]")
                 : c is Slider s ? "slider " + s.value + "/" + s.maxValue
                 : c is UnityEngine.UI.Toggle g ? "toggle " + (g.isOn ? "on" : "off")
+                : c is Image im && im.sprite ? "image " + im.sprite.name
                 : null;
             if (shown != null) text.Append("\n" + path + ": " + shown);
         }

@@ -89,7 +89,8 @@ namespace UnityEngine
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
             if (IsNull(go)) return;
-            go.transform.root.gameObject.dontDestroyOnLoad = true;
+            if (go.transform.parent) { Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects"); return; }
+            go.dontDestroyOnLoad = true;
         }
 
         // --- Find (active objects only) ---

@@ -1,0 +1,86 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class LevelSelectTests
+{
+    const string Level = "Canvas/LevelsMenu/Levels/Level";
+    const string PlayButton = "click Canvas/LevelsMenu/PlayButton";
+
+    static void Prefs(int stars, params int[] difficulties) => Play.Start(dir =>
+    {
+        PlayerPrefsManager.SetFirstRun();
+        PlayerPrefsManager.SetEnergyQuantity(5);
+        for (int i = 0; i < difficulties.Length; i++) PlayerPrefsManager.SetLevelDifficulty(i + 1, difficulties[i]);
+        PlayerPrefsManager.SetStars(stars);
+    });
+
+    static string Shown(string screen, int level, string part) => string.Join(" ", screen.Split('\n')
+        .Where(l => l.StartsWith(Level + level + "/") && l.Contains(part)).Select(l => l.Split('/', ':')[4]));
+
+    [Fact]
+    public void LockedLevelShowsTheStarsItLacks()
+    {
+        Play.Start();
+        string screen = Play.Do("click " + Level + "3", PlayButton, "show");
+        Assert.Contains("Canvas/LevelUnlock/LevelNumber: LEVEL 3", screen);
+        Assert.Contains("Canvas/LevelUnlock/Condition: ADDITIONAL STARS 2", screen);
+        Assert.DoesNotContain("PlayButton", screen);
+    }
+
+    [Fact]
+    public void EasyOnLevelOneOpensTheLevel()
+    {
+        Play.Start();
+        Play.Do("click " + Level + "1", PlayButton, "click Canvas/DifficultyPanel/Easy");
+        Assert.Equal("ModelLevel", SceneManager.GetActiveScene().name);
+        Assert.Equal(1, UIManager.instance.levelButton);
+        Assert.Equal(UIManager.GameplayDifficulty.Easy, UIManager.instance.gameplayDifficulty);
+        Assert.Contains("[analytics] LevelStatus Easy1 Status=Start", Host.Lines);
+    }
+
+    [Fact]
+    public void RefillBuysEnergyInMenuAndLevelThenOffersTheShop()
+    {
+        Play.Start();
+        PlayerInventory.instance.AddCoins(1100);
+        PlayerPrefsManager.SetEnergyQuantity(0);
+        Play.Do(PlayButton, "click Canvas/RefillPanel/BuyOption");
+        Assert.Equal((600, 5), (PlayerPrefsManager.GetCoins(), PlayerPrefsManager.GetEnergyQuantity()));
+        Play.Do(PlayButton, "click Canvas/DifficultyPanel/Easy");
+        PlayerPrefsManager.SetEnergyQuantity(0);
+        GameObject.Find("Canvas").transform.Find("RefillPanel").gameObject.SetActive(true);
+        Play.Do("click Canvas/RefillPanel/BuyOption");
+        Assert.Equal((100, 5), (PlayerPrefsManager.GetCoins(), PlayerPrefsManager.GetEnergyQuantity()));
+        GameObject.Find("Canvas").transform.Find("RefillPanel").gameObject.SetActive(true);
+        Assert.DoesNotContain("BuyOption", Play.Do("wait 0.1", "show"));
+        Play.Do("click Canvas/RefillPanel/ShopOption");
+        Assert.Equal("Store", SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
+    public void StarsUnlockLevelsUpToTheirCount()
+    {
+        Prefs(3);
+        string screen = Play.Do("show");
+        Assert.Equal(new[] { "", "", "", "", "Lock" }, Enumerable.Range(1, 5).Select(n => Shown(screen, n, "Lock")));
+        Assert.Contains("DifficultyPanel", Play.Do("click " + Level + "4", PlayButton, "show"));
+    }
+
+    [Fact]
+    public void SavedDifficultyColoursStarsAndEnablesDifficulties()
+    {
+        Prefs(6, 1, 2, 3, 5);
+        string screen = Play.Do("show");
+        Assert.Equal("greyCentre greyRight blueLeft", Shown(screen, 1, "Star"));
+        Assert.Equal("greyRight blueLeft blueCentre", Shown(screen, 2, "Star"));
+        Assert.Equal("goldenLeft goldenCentre goldenRight", Shown(screen, 3, "Star"));
+        Assert.Equal("greyLeft greyCentre greyRight", Shown(screen, 4, "Star"));
+        Assert.Contains(Level + "3: image LevelGolden", screen);
+        screen = Play.Do("click " + Level + "2", PlayButton, "show");
+        Assert.Contains("Hard: button [on]", screen);
+        Assert.Contains("Medium/Cleared", screen);
+        Assert.DoesNotContain("Hard/Cleared", screen);
+    }
+}
