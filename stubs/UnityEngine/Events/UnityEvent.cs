@@ -1,5 +1,7 @@
-// Stand-in for UnityEngine.Events: UnityAction delegates and UnityEvent with runtime listeners.
+// Stand-in for UnityEngine.Events: UnityAction delegates and UnityEvent with runtime listeners, and the
+// persistent (inspector) calls a scene or prefab holds, which Instantiate copies onto the copy's objects.
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine.Events
 {
@@ -10,6 +12,7 @@ namespace UnityEngine.Events
     public class UnityEvent
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
+        internal List<PersistentCall> m_PersistentCalls = new List<PersistentCall>();
 
         public UnityEvent() { }
 
@@ -19,6 +22,8 @@ namespace UnityEngine.Events
 
         public void Invoke()
         {
+            foreach (PersistentCall p in m_PersistentCalls.ToArray())
+                if (p.target) p.target.GetType().GetMethod(p.methodName, BindingFlags.Instance | BindingFlags.Public, null, System.Type.EmptyTypes, null).Invoke(p.target, null);
             foreach (UnityAction call in listeners.ToArray())
                 call();
         }
@@ -38,6 +43,26 @@ namespace UnityEngine.Events
         {
             foreach (UnityAction<T0> call in listeners.ToArray())
                 call(arg0);
+        }
+    }
+
+    /// <summary>An inspector-wired call: a method with no argument on an object.</summary>
+    [System.Serializable]
+    internal class PersistentCall
+    {
+        public Object target;
+        public string methodName;
+    }
+}
+
+namespace UnityEditor.Events
+{
+    /// <summary>Stand-in for the editor's UnityEventTools: wires a persistent call, as the inspector does.</summary>
+    public static class UnityEventTools
+    {
+        public static void AddPersistentListener(UnityEngine.Events.UnityEvent unityEvent, UnityEngine.Events.UnityAction call)
+        {
+            unityEvent.m_PersistentCalls.Add(new UnityEngine.Events.PersistentCall { target = (UnityEngine.Object)call.Target, methodName = call.Method.Name });
         }
     }
 }
