@@ -44,7 +44,7 @@ public static class Commands
         DragHandlers.Clear();
         Scenes.Register();
         SceneManager.LoadScene("MainMenu");
-        Host.Step();
+        Frame();
     }
 
     public static string Do(string line)

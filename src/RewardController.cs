@@ -76,6 +76,7 @@ public class RewardController : MonoBehaviour
         {
             RewardPlayer();
             ResetCounter();
+            PlayerPrefsManager.SetStoredTime(currentDate.Date.ToString("hh:mm:ss tt"));
             ShowVideoButton();
             CheckAdAvailability();
             remainingTimeText.gameObject.SetActive(false);
@@ -134,7 +135,7 @@ public class RewardController : MonoBehaviour
     {
         if (PlayerPrefsManager.GetRewardStatus() == 1)
         {
-            dayCounter = PlayerPrefsManager.GetDays();
+            dayCounter = (PlayerPrefsManager.GetDays() + 6) % 7;
             claimRewardButton[dayCounter].interactable = true;
             remainingTimeText.gameObject.SetActive(false);
 

@@ -17,6 +17,7 @@ namespace UnityEngine
         [SerializeField] bool m_Mute;
         [System.NonSerialized] float m_Time;
         [System.NonSerialized] bool m_IsPlaying;
+        [SerializeField] bool m_PlayOnAwake = true;
 
         public AudioClip clip
         {
@@ -70,6 +71,14 @@ namespace UnityEngine
             m_IsPlaying = false;
             Host.Print("sound", "stop " + (m_Clip == null ? "" : m_Clip.name));
         }
+
+        /// <summary>As Unity: an enabled source plays its clip (Play On Awake), a disabled one stops.</summary>
+        void OnEnable()
+        {
+            if (m_PlayOnAwake) Play();
+        }
+
+        void OnDisable() => Stop();
 
         public void PlayOneShot(AudioClip clip) => PlayOneShot(clip, 1f);
 
