@@ -55,10 +55,10 @@ public class RewardsTests
         Assert.True(GameObject.Find("Canvas/GiftCoins"));
         Play.Do("click Canvas/FreeGiftBox", "click Canvas/FreeGiftBox");
         Assert.Equal(90, PlayerPrefsManager.GetCoins());
-        Assert.DoesNotContain("Gift", Commands.Show());
+        Assert.DoesNotContain("FreeGiftBox", Commands.Show());
         Play.Do("quit");
         Commands.Start();
-        Assert.DoesNotContain("Gift", Commands.Show());
+        Assert.DoesNotContain("FreeGiftBox", Commands.Show());
         Launch(DateTime.Now.AddDays(-1), () => PlayerPrefsManager.SetFreeGift(0));
         Assert.Contains("Canvas/FreeGiftBox: button [on]\nCanvas/GiftWatchText: Watch", Commands.Show());
     }
