@@ -19,7 +19,6 @@ public class UVscroll : MonoBehaviour
         float offset = Time.time * scrollSpeed;
         rend.material.SetTextureOffset("_MainTex", new Vector2(offset, 0));
         rend.material.SetTextureOffset("_BumpMap", new Vector2(offset, 0));
-        System.Console.WriteLine(j);
         
     }
 }

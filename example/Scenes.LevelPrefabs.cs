@@ -1,0 +1,178 @@
+using UnityEditor.Events;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+/// <summary>The level's prefabs: enemies, paths, bullets, drops, health bar, icons, score and explosions.</summary>
+public static partial class Scenes
+{
+    static partial void Prefabs()
+    {
+        RegisterLevelGuns();
+        GameObject explosion = LvPrefab("Effects/Explosion");
+        explosion.AddComponent<ParticleDestroyer>();
+        var particles = Host.Prefab("Particles", explosion.transform).AddComponent<ParticleSystem>().main;
+        particles.duration = 1f;
+
+        GameObject bullet = LvPrefab("Bullets/EnemyBullet", DataConstants.STR_ENEMY_BULLET_TAG);
+        LvSprite(bullet, "Bullets/EnemyBullet");
+        bullet.AddComponent<CircleCollider2D>().radius = 0.15f;
+        LvOnInvisible(bullet, bullet.AddComponent<ReleaseToPool>().GetReleasedToPool);
+        bullet.AddComponent<EnemyBulletView>().muzzleFlash = explosion;
+
+        GameObject bar = LvPrefab(DataConstants.RESOURCES_HEALTHBAR_PATH);
+        HealthBarView barView = bar.AddComponent<HealthBarView>();
+        barView._UISlider = Host.Prefab("Bar", bar.transform).AddComponent<Slider>();
+        barView._UIBarImage = Host.Prefab("Fill", bar.transform).AddComponent<Image>();
+
+        LvSprite(LvPrefab(DataConstants.RESOURCES_COLLECTIBLE_INDICATION_ICON_PATH), "Icons/Collectible");
+        for (int i = 2; i <= 10; i++)
+            LvSprite(LvPrefab(DataConstants.RESOURCES_POWER_UP_COLLECTIBLE_ICON_PATH + i), "Icons/PowerUp" + i);
+        GameObject score = LvPrefab("EnemyScore");
+        score.AddComponent<TextMesh>();
+        score.AddComponent<MeshRenderer>();
+
+        GameObject coin = LvDrop<BaseCollectible>("Drops/Coin", BaseCollectible.CollectibleType.Coin);
+        LvDrop<BaseCollectible>("Drops/Health", BaseCollectible.CollectibleType.Health);
+        LvDrop<BaseCollectible>("Drops/Shield", BaseCollectible.CollectibleType.Shield);
+        LvDrop<BaseCollectible>("Drops/RapidFire", BaseCollectible.CollectibleType.RapidFire);
+        GameObject powerUp = LvDrop<PowerUpsCollectable>("Drops/PowerUp", BaseCollectible.CollectibleType.Coin);
+        powerUp.GetComponent<PowerUpsCollectable>().view = Host.Prefab("View", powerUp.transform).AddComponent<SpriteRenderer>();
+        GameObject chest = LvDrop<ChestCollectible>("Drops/Chest", BaseCollectible.CollectibleType.Coin);
+
+        LvPath("Paths/Dive", 0, 0, 1, -4, -1, -8, 0, -13);
+        LvPath("Paths/Sweep", 0, 0, 2, -3, 4, -3, 6.5f, 0);
+        LvPath("Paths/Enter", 0, 0, 0, -1, 0, -2, 0, -3.5f);
+        LvPath("Paths/Exit", 0, 0, 0, -4, 0, -8, 0, -12);
+
+        GameObject e1 = LvEnemy<SplineWalkerEnemy>("Enemies/Enemy1", 3, 1, 3, explosion, coin);
+        LvGun<UbhNwayShot>(e1, e1, bullet, 2f, 4f, s => { s._WayNum = 1; s._CenterAngle = 0; });
+        e1.AddComponent<SyncShotDirectionComponent>();
+        GameObject e2 = LvEnemy<SimpleEnemy>("Enemies/Enemy2", 4, 2, 4, explosion, coin);
+        LvGun<UbhHomingShot>(e2, e2, bullet, 1.5f, 4f, s => { });
+        GameObject turret = LvEnemy<SimpleEnemy>("Enemies/Turret", 6, 2, 5, explosion, coin);
+        GameObject head = Host.Prefab("TurretView", turret.transform);
+        LvSprite(head, "Enemies/TurretView");
+        Host.Set(turret.AddComponent<TurretComponent>(), "turretView", head);
+        LvGun<UbhNwayShot>(turret, head, bullet, 2f, 4f, s => { s._WayNum = 3; s._CenterAngle = 0; s._BetweenAngle = 15; });
+        head.AddComponent<SyncShotDirectionComponent>();
+
+        GameObject boss = LvEnemy<BossEnemy>("Enemies/Boss", 60, 10, 20, explosion, coin);
+        Host.Set(boss.GetComponent<BossEnemy>(), "_ChestReward", chest);
+
+        GameObject mortar = LvPrefab("Enemies/Mortar", "Enemy", 9);
+        mortar.AddComponent<CircleCollider2D>().radius = 0.8f;
+        MortarBehavior m = mortar.AddComponent<MortarBehavior>();
+        foreach (string ring in new[] { "crossHairInner", "crossHairMiddle", "crossHairOuter" })
+            Host.Set(m, ring, LvSprite(Host.Prefab(ring, mortar.transform), "Enemies/" + ring).gameObject);
+        m.rocket = LvSprite(Host.Prefab("Rocket", mortar.transform), "Enemies/Rocket").transform;
+        m.explosionParticle = explosion;
+        m.explosiveSound = LvClip("explosion");
+        m.revolutionsInner = 1f;
+        m.revolutionsMiddle = -0.5f;
+        m.revolutionsOuter = 0.25f;
+    }
+
+    /// <summary>The player's guns, until the workshop's own gun prefabs are there.</summary>
+    static void RegisterLevelGuns()
+    {
+        GameObject bullet = LvPrefab("Bullets/PlayerBullet", DataConstants.STR_PLAYER_BULLET_TAG);
+        bullet.AddComponent<BasePlayerBullet>();
+        LvSprite(bullet, "Bullets/PlayerBullet");
+        bullet.AddComponent<CircleCollider2D>().radius = 0.15f;
+        LvOnInvisible(bullet, bullet.AddComponent<ReleaseToPool>().GetReleasedToPool);
+        for (int i = 1; i <= 6; i++)
+        {
+            GameObject gun = LvPrefab(i < 6 ? "Guns/Ship" + i + "Gun" : "Guns/SideGun");
+            LvGun<UbhNwayShot>(gun, gun, bullet, 0.25f, 12f, s => { s._WayNum = i < 6 ? 3 : 2; s._CenterAngle = 0; s._BetweenAngle = i < 6 ? 6 : 40; });
+        }
+    }
+
+    static GameObject LvPrefab(string path, string tag = "Untagged", int layer = 0)
+    {
+        GameObject go = Host.Prefab(path.Substring(path.LastIndexOf('/') + 1));
+        go.tag = tag;
+        go.layer = layer;
+        Host.RegisterResource(path, go);
+        return go;
+    }
+
+    static SpriteRenderer LvSprite(GameObject go, string sprite)
+    {
+        SpriteRenderer r = go.AddComponent<SpriteRenderer>();
+        r.sprite = (Sprite)Resources.Load(sprite, typeof(Sprite));
+        return r;
+    }
+
+    static AudioClip LvClip(string name) => (AudioClip)Resources.Load("Audio/" + name, typeof(AudioClip));
+
+    static void LvOnInvisible(GameObject go, UnityAction call)
+    {
+        UnityEvent onInvisible = new UnityEvent();
+        UnityEventTools.AddPersistentListener(onInvisible, call);
+        Host.Set(go.AddComponent<OnBecameInvisibleHandler>(), "OnInvisible", onInvisible);
+    }
+
+    static GameObject LvDrop<T>(string path, BaseCollectible.CollectibleType type) where T : BaseCollectible
+    {
+        GameObject drop = LvPrefab(path);
+        LvSprite(drop, path);
+        drop.AddComponent<CircleCollider2D>().radius = 0.3f;
+        drop.AddComponent<T>().collectibleType = type;
+        LvOnInvisible(drop, drop.AddComponent<ReleaseToPool>().GetReleasedToPool);
+        return drop;
+    }
+
+    static void LvPath(string path, params float[] xy)
+    {
+        BezierSpline spline = LvPrefab(path).AddComponent<BezierSpline>();
+        spline.points = new Vector3[xy.Length / 2];
+        for (int i = 0; i < spline.points.Length; i++) spline.points[i] = new Vector3(xy[2 * i], xy[2 * i + 1], 0);
+    }
+
+    /// <summary>An enemy: its level table (EnemyComponentEditor) first, so it sets the health the enemy then scales.</summary>
+    static GameObject LvEnemy<T>(string path, float health, float coinsMin, float coinsMax, GameObject explosion, GameObject coin) where T : BaseEnemy
+    {
+        GameObject go = LvPrefab(path, "Enemy", 9);
+        go.AddComponent<EnemyComponentEditor>().Level = new[] {
+            new EnemyComponentModel { levelsRange = new Vector2(1, 4), health = health, coinsRange = new Vector2(coinsMin, coinsMax) },
+            new EnemyComponentModel { levelsRange = new Vector2(5, 10), health = health * 2, coinsRange = new Vector2(coinsMin + 1, coinsMax + 1) } };
+        SpriteRenderer sprite = LvSprite(go, path);
+        go.AddComponent<BoxCollider2D>().isTrigger = true;
+        T enemy = go.AddComponent<T>();
+        enemy._MaxHealth = health;
+        enemy._RewardsMinMax = new Vector2(coinsMin, coinsMax);
+        enemy._DeathReward = coin;
+        Host.Set(enemy, "_DeathParticle", explosion);
+        Host.Set(enemy, "_DamageOnCollisonWithPlayer", 0.5f);
+        enemy.explosions = LvClip("explosion");
+        enemy.hurtSound = LvClip("enemyHurt");
+        enemy.hitSound = LvClip("bulletHit");
+        enemy.shotSound = LvClip("enemyShot");
+        BaseEnemyView view = go.AddComponent<BaseEnemyView>();
+        view._View = sprite;
+        view._HurtColor = Color.red;
+        go.AddComponent<HealthBarComponent>();
+        if (!(enemy is BossEnemy)) LvOnInvisible(go, enemy.OutOfScreenBounds);
+        return go;
+    }
+
+    /// <summary>A gun: the shot on holder, fired by the owner's UbhShotCtrl; an enemy's starts once it is on screen.</summary>
+    static void LvGun<T>(GameObject owner, GameObject holder, GameObject bullet, float delay, float speed, System.Action<T> set) where T : UbhBaseShot
+    {
+        T shot = holder.AddComponent<T>();
+        set(shot);
+        shot._BulletPrefab = bullet;
+        shot._BulletSpeed = speed;
+        UbhShotCtrl ctrl = owner.AddComponent<UbhShotCtrl>();
+        ctrl._ShotList.Add(new UbhShotCtrl.ShotInfo { _ShotObj = shot, _AfterDelay = delay });
+        if (owner.tag != "Enemy") return;
+        holder.AddComponent<LinearShotdata>().level = new[] {
+            new ShotComponentModel { levelsRange = new Vector2(1, 5), shotSpeed = speed },
+            new ShotComponentModel { levelsRange = new Vector2(6, 10), shotSpeed = speed * 1.25f } };
+        ctrl._StartOnEnable = false;
+        UnityEvent onVisible = new UnityEvent();
+        UnityEventTools.AddFloatPersistentListener(onVisible, ctrl.StartShotRoutine, 0.3f);
+        Host.Set(owner.AddComponent<OnBecameVisibleHandler>(), "OnVisible", onVisible);
+    }
+}
