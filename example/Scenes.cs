@@ -49,6 +49,7 @@ public static partial class Scenes
         MainMenuRewards(canvas);
         MainMenuLevelSelect(canvas);
         MainMenuWorkshop(canvas);
+        MainMenuTools(canvas);
     }
 
     static void Store()
@@ -76,6 +77,7 @@ public static partial class Scenes
     static partial void MainMenuRewards(Transform canvas);
     static partial void MainMenuLevelSelect(Transform canvas);
     static partial void MainMenuWorkshop(Transform canvas);
+    static partial void MainMenuTools(Transform canvas);
     static partial void StoreShop(Transform canvas);
     static partial void StoreCatalogue(Transform canvas);
     static partial void LevelPlay(Transform canvas);

@@ -19,11 +19,20 @@ namespace UnityEngine
         public Color textColor { get; set; } = Color.black;
     }
 
-    /// <summary>Editor lists (inspector drawing); nothing is drawn and no button is ever pressed.</summary>
+    /// <summary>Editor lists (inspector drawing); nothing is drawn. A button is pressed only when the user presses it.</summary>
     public static class GUILayout
     {
+        /// <summary>Host-facing: the text of the editor button the user presses once, in the next GUI pass that draws it.</summary>
+        public static string Pressed;
+
         public static void Label(string text, params GUILayoutOption[] options) { }
-        public static bool Button(string text, params GUILayoutOption[] options) => false;
+
+        public static bool Button(string text, params GUILayoutOption[] options)
+        {
+            if (text != Pressed) return false;
+            Pressed = null;
+            return true;
+        }
     }
 
     public sealed class GUILayoutOption

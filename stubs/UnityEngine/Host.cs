@@ -149,6 +149,7 @@ namespace UnityEngine
             Input.Reset();
             Lines.Clear();
             GuiLabels.Clear();
+            GUILayout.Pressed = null;
             QuitRequested = false;
             Raise(Resetting, "Resetting");
             PlayerPrefs.Reload();

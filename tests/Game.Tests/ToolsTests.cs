@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+public class ToolsTests
+{
+    static void StartWith(string tools)
+    {
+        Environment.SetEnvironmentVariable("GAME_TOOLS", tools);
+        try { Play.Start(); }
+        finally { Environment.SetEnvironmentVariable("GAME_TOOLS", null); }
+    }
+
+    [Fact]
+    public void MenuToolsAreMadeOnlyWhenAsked()
+    {
+        Play.Start();
+        Assert.DoesNotContain("fps)", Play.Do("show"));
+        Assert.Null(UnityEngine.Object.FindObjectOfType<EconomyTesterClass>());
+
+        StartWith("fps,economy:setCoins:coinsAmount=900:setRapidFireLevel:rapidFireLevel=2:setPlayerHealthLevel:playerHealthLevel=3");
+        Assert.Matches(@"\nlabel: [\d.]+ ms \(\d+ fps\)", Play.Do("show"));
+        Assert.Contains("\"stars\": 900", Play.Do("prefs"));
+        Assert.Equal(2, PlayerPrefsManager.GetRapidFireLevel());
+        Assert.Contains("[log] Player health is start of levle is 11", Host.Lines);
+    }
+
+    [Fact]
+    public void LevelDesignHelpersEditTheWaves()
+    {
+        Play.Start();
+        LevelDefinition level = Resources.Load<LevelDesign>(DataConstants.LEVEL_DESIGN_ASSET_PATH).levels[0];
+        int waves = level.waves.Count, enemies = level.EnemyCount();
+        level.AddWave();
+        Assert.Equal(waves + 1, level.waves.Count);
+        Assert.Equal(enemies, level.EnemyCount());
+
+        MethodInfo end = typeof(LevelDefinition).GetMethod("OnEndListElementGUI", BindingFlags.Instance | BindingFlags.NonPublic);
+        GUILayout.Pressed = "Duplicate Wave";
+        end.Invoke(level, new object[] { waves });
+        Assert.Equal(waves + 1, level.waves.Count);
+        end.Invoke(level, new object[] { 0 });
+        Assert.Equal(waves + 2, level.waves.Count);
+        Assert.NotSame(level.waves[0], level.waves[1]);
+        Assert.Equal(level.waves[0].prefab, level.waves[1].prefab);
+        Assert.Equal(enemies + level.waves[0].count, level.EnemyCount());
+        end.Invoke(level, new object[] { 0 });
+        Assert.Equal(waves + 2, level.waves.Count);
+    }
+
+    [Fact]
+    public void ApproxTimeAddsUpTheWaves()
+    {
+        var design = ScriptableObject.CreateInstance<LevelDesign>();
+        design.levels = new List<LevelDefinition> { new LevelDefinition { waves = new List<WaveParameters> {
+            new WaveParameters { startWait = 2, count = 5, inbetweenWait = 1, nextAfterTime = 3 },
+            new WaveParameters { count = 1 } } } };
+        MethodInfo time = typeof(LevelDesign).GetMethod("CalculateApproxTime", BindingFlags.Instance | BindingFlags.NonPublic);
+        Assert.Equal(9.3f, (float)time.Invoke(design, new object[] { 0 }), 3);
+    }
+}
