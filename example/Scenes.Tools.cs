@@ -34,6 +34,8 @@ public static partial class Scenes
     static partial void LevelTools(Transform canvas)
     {
         if (Tool("fps") is string[] fps) AddTool<FPSDisplay>(fps);
+        if (Tool("gametesting") is string[] testing) AddTool<GameTesting>(testing);
+        if (Tool("wavestester") is string[] waves) AddTool<WavesTester>(waves).waveClass = UnityEngine.Object.FindObjectOfType<Waves>();
         if (Tool("design") != null)
         {
             LevelDesign design = Resources.Load<LevelDesign>(DataConstants.LEVEL_DESIGN_ASSET_PATH);

@@ -27,6 +27,56 @@ public class ToolsTests
         Assert.Contains("[log] Player health is start of levle is 11", Host.Lines);
     }
 
+    static void EnterLevel(int level, string tools)
+    {
+        Environment.SetEnvironmentVariable("GAME_TOOLS", tools);
+        try
+        {
+            Play.Start(dir =>
+            {
+                PlayerPrefsManager.SetFirstRun();
+                PlayerPrefsManager.SetEnergyQuantity(5);
+                for (int i = 1; i < level; i++) PlayerPrefsManager.SetLevelDifficulty(i, 1);
+                PlayerPrefsManager.SetStars(10);
+            });
+            Play.Do("click Canvas/LevelsMenu/Levels/Level" + level, "click Canvas/LevelsMenu/PlayButton", "click Canvas/DifficultyPanel/Easy");
+        }
+        finally { Environment.SetEnvironmentVariable("GAME_TOOLS", null); }
+    }
+
+    [Fact]
+    public void SkipToLevelCompletedOpensTheCompletePanelAtOnce()
+    {
+        foreach (bool skip in new[] { false, true })
+        {
+            EnterLevel(1, skip ? "gametesting:skipToLevelCompleted" : "");
+            Assert.Equal(skip, UnityEngine.Object.FindObjectOfType<GameplayUIManager>().levelCompletePanel.activeSelf);
+            Assert.Equal(skip, Host.Lines.Contains("[analytics] LevelStatus Easy1 Status=Pass"));
+        }
+    }
+
+    [Fact]
+    public void SkipToBossStartsTheLastWaveAlone()
+    {
+        EnterLevel(5, "gametesting:skipToBoss");
+        Waves waves = UnityEngine.Object.FindObjectOfType<Waves>();
+        Assert.Equal(waves.numberOfWaves - 1, GameStatistics.instance.currentWaveSpawned);
+        Play.Do("wait 3");
+        GameObject[] enemies = GameObject.FindGameObjectsWithTag(DataConstants.ENEMY_TAG);
+        Assert.Single(enemies);
+        Assert.NotNull(enemies[0].GetComponent<BossEnemy>());
+    }
+
+    [Fact]
+    public void StopSpawningInfiniteHealthAndGameSpeed()
+    {
+        EnterLevel(1, "gametesting:stopEnemySpawning:infinitehealth:gameSpeed=2");
+        Play.Do("wait 3");
+        Assert.Equal(-1, UnityEngine.Object.FindObjectOfType<Waves>()._currentWaveIndex);
+        Assert.Equal(10000, UnityEngine.Object.FindObjectOfType<PlayerHealth>()._CurrentHealth);
+        Assert.Equal(2, Time.timeScale);
+    }
+
     [Fact]
     public void LevelDesignHelpersEditTheWaves()
     {
