@@ -32,6 +32,7 @@ public static partial class Scenes
         // Placeholders until the results part builds its panels.
         ui.levelCompletePanel = NewObject("LevelComplete", canvas, false);
         ui.levelFailedPanel = NewObject("LevelFailed", canvas, false);
+        ui.extraLifePanel = NewObject("ExtraLife", canvas, false);
         ui.enemyStatsText = NewText("EnemyStats", canvas, "");
         ui.damageStatsText = NewText("DamageStats", canvas, "");
         NewText("Score", canvas, "").gameObject.AddComponent<getscore>();

@@ -54,7 +54,17 @@ public static partial class Scenes
         GameObject head = Host.Prefab("TurretView", turret.transform);
         LvSprite(head, "Enemies/TurretView");
         Host.Set(turret.AddComponent<TurretComponent>(), "turretView", head);
+        GameObject shell = LvPrefab("Bullets/MortarBullet", "Untagged", 9);
+        LvSprite(shell, "Bullets/MortarBullet");
+        shell.AddComponent<CircleCollider2D>().radius = 0.6f;
+        MortorBullet wander = shell.AddComponent<MortorBullet>();
+        wander.speed = 1f;
+        wander.behaviourSwitchDuration = 1f;
+        wander.lifeTime = 3f;
+        wander.explosionParticle = explosion;
+        wander.explosiveSound = LvClip("explosion");
         LvGun<UbhNwayShot>(turret, head, bullet, 2f, 4f, s => { s._WayNum = 3; s._CenterAngle = 0; s._BetweenAngle = 15; });
+        LvGun<UbhNwayShot>(turret, head, shell, 4f, 2f, s => { s._WayNum = 1; s._CenterAngle = 0; });
         head.AddComponent<SyncShotDirectionComponent>();
 
         GameObject boss = LvEnemy<BossEnemy>("Enemies/Boss", 60, 10, 20, explosion, coin);
@@ -164,9 +174,11 @@ public static partial class Scenes
         set(shot);
         shot._BulletPrefab = bullet;
         shot._BulletSpeed = speed;
-        UbhShotCtrl ctrl = owner.AddComponent<UbhShotCtrl>();
+        UbhShotCtrl ctrl = owner.GetComponent<UbhShotCtrl>();
+        bool first = ctrl == null;
+        if (first) ctrl = owner.AddComponent<UbhShotCtrl>();
         ctrl._ShotList.Add(new UbhShotCtrl.ShotInfo { _ShotObj = shot, _AfterDelay = delay });
-        if (owner.tag != "Enemy") return;
+        if (owner.tag != "Enemy" || !first) return;
         holder.AddComponent<LinearShotdata>().level = new[] {
             new ShotComponentModel { levelsRange = new Vector2(1, 5), shotSpeed = speed },
             new ShotComponentModel { levelsRange = new Vector2(6, 10), shotSpeed = speed * 1.25f } };

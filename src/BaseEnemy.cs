@@ -82,6 +82,9 @@ public abstract class BaseEnemy : UbhMonoBehaviour, IHealth
     private float _DamageToPlayerBullet = 1f;
 
     private bool _Alive;
+    // Difficulty scales the stored health and shot delay in place, so only once per instance: a
+    // pooled enemy comes back through Initialize already scaled.
+    private bool _DifficultyApplied;
 
     /// <summary>
     /// Fraction of this enemy's _MaxHealth it loses when it touches the player's body. For example,
@@ -164,8 +167,12 @@ public abstract class BaseEnemy : UbhMonoBehaviour, IHealth
     /// </summary>
     public void Initialize()
     {
-        AssignMaxHealthWithDifficulty();
-        AssignShotDelayWithDifficulty();
+        if (!_DifficultyApplied)
+        {
+            AssignMaxHealthWithDifficulty();
+            AssignShotDelayWithDifficulty();
+            _DifficultyApplied = true;
+        }
         _CurrentHealth = _MaxHealth;
         _Alive = true;
         OnStart();

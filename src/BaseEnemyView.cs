@@ -50,6 +50,7 @@ public class BaseEnemyView : MonoBehaviour
         if (_HurtCoroutine == null)
         {
             _HurtCoroutine = HurtAnimation();
+            StartCoroutine(_HurtCoroutine);
         }
         else
         {
