@@ -28,7 +28,6 @@ public static partial class Scenes
         NewText("Title", c, "LEVEL COMPLETE").gameObject.AddComponent<coinsvictorypaneltop>();
         ui.enemyStatsText = NewText("EnemiesKilled", c, "");
         ui.damageStatsText = NewText("Damage", c, "");
-        ui.coinsStatsText = NewText("Stars", c, "");
         EnemiesCoins counts = complete.AddComponent<EnemiesCoins>();
         counts._enemies = NewText("Enemies", c, "0");
         counts._coins = NewText("Coins", c, "0");

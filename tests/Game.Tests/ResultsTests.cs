@@ -48,7 +48,7 @@ public class ResultsTests
 
         int collected = LevelManager.instance.coinsCollected;
         screen = Play.Do("click " + Complete + "DoubleCoinsButton", "show");
-        Assert.StartsWith("Stars " + 2 * collected + "/", Line(screen, Complete + "Stars"));
+        Assert.StartsWith("Stars " + 2 * collected + "/", Line(screen, "Canvas/Stars"));
         Assert.Equal(coins + collected, PlayerPrefsManager.GetCoins());
         Assert.Contains(Complete + "DoubleCoinEffect/Coin1", Play.Do("wait 2.1", "show"));
 
