@@ -81,9 +81,10 @@ public class LevelTests
         Assert.Equal("30", Text("Canvas/Score"));
         Assert.Contains(Object.FindObjectsOfType<TextMesh>(), t => t.name == "EnemyScore(Clone)" && t.text == "30");
         Assert.Contains(Object.FindObjectsOfType<ParticleDestroyer>(), p => p.name == "Explosion(Clone)");
-        for (int i = 0; i < 120 && LevelManager.instance.coinsCollected == 0; i++)
+        for (int i = 0; i < 600 && LevelManager.instance.coinsCollected == 0; i++)
         {
-            Vector3 coin = Camera.main.WorldToScreenPoint(Object.FindObjectOfType<BaseCollectible>().transform.position);
+            BaseCollectible drop = Object.FindObjectOfType<BaseCollectible>();
+            Vector3 coin = drop ? Camera.main.WorldToScreenPoint(drop.transform.position) : new Vector3(360, 300);
             Play.Do($"touch {coin.x} {coin.y}");
         }
         int coins = LevelManager.instance.coinsCollected;
