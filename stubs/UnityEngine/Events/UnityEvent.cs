@@ -1,18 +1,33 @@
-// Stand-in for UnityEngine.Events: UnityAction delegates and UnityEvent with runtime listeners, and the
-// persistent (inspector) calls a scene or prefab holds, which Instantiate copies onto the copy's objects.
+// Stand-in for UnityEngine.Events: UnityAction delegates and UnityEvent with runtime listeners, plus the persistent
+// (inspector-set) calls that Instantiate copies onto the clone, and UnityEditor's UnityEventTools that adds one.
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
 
-    /// <summary>Listeners in the order added; Invoke calls a copy of the list, so a listener may add or remove listeners.</summary>
+    /// <summary>An inspector-set call: a method of an object, copied (and retargeted) by Instantiate.</summary>
+    [System.Serializable]
+    public class PersistentCall
+    {
+        public Object target;
+        public string method;
+        public float floatArgument;
+
+        internal void Invoke()
+        {
+            if (!target) return;
+            var m = target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+            m.Invoke(target, m.GetParameters().Length == 1 ? new object[] { floatArgument } : null);
+        }
+    }
+
+    /// <summary>Persistent calls, then listeners in the order added; Invoke calls a copy of the list, so a listener may add or remove listeners.</summary>
     public class UnityEvent
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
-        internal List<PersistentCall> m_PersistentCalls = new List<PersistentCall>();
+        internal List<PersistentCall> persistent = new List<PersistentCall>();
 
         public UnityEvent() { }
 
@@ -22,8 +37,7 @@ namespace UnityEngine.Events
 
         public void Invoke()
         {
-            foreach (PersistentCall p in m_PersistentCalls.ToArray())
-                if (p.target) p.target.GetType().GetMethod(p.methodName, BindingFlags.Instance | BindingFlags.Public, null, System.Type.EmptyTypes, null).Invoke(p.target, null);
+            foreach (PersistentCall p in persistent.ToArray()) p.Invoke();
             foreach (UnityAction call in listeners.ToArray())
                 call();
         }
@@ -45,24 +59,17 @@ namespace UnityEngine.Events
                 call(arg0);
         }
     }
-
-    /// <summary>An inspector-wired call: a method with no argument on an object.</summary>
-    [System.Serializable]
-    internal class PersistentCall
-    {
-        public Object target;
-        public string methodName;
-    }
 }
 
 namespace UnityEditor.Events
 {
-    /// <summary>Stand-in for the editor's UnityEventTools: wires a persistent call, as the inspector does.</summary>
+    /// <summary>UnityEditor's way to add an inspector (persistent) call from code: a method of a UnityEngine.Object.</summary>
     public static class UnityEventTools
     {
-        public static void AddPersistentListener(UnityEngine.Events.UnityEvent unityEvent, UnityEngine.Events.UnityAction call)
-        {
-            unityEvent.m_PersistentCalls.Add(new UnityEngine.Events.PersistentCall { target = (UnityEngine.Object)call.Target, methodName = call.Method.Name });
-        }
+        public static void AddPersistentListener(UnityEngine.Events.UnityEvent unityEvent, UnityEngine.Events.UnityAction call) =>
+            unityEvent.persistent.Add(new UnityEngine.Events.PersistentCall { target = (UnityEngine.Object)call.Target, method = call.Method.Name });
+
+        public static void AddFloatPersistentListener(UnityEngine.Events.UnityEvent unityEvent, UnityEngine.Events.UnityAction<float> call, float argument) =>
+            unityEvent.persistent.Add(new UnityEngine.Events.PersistentCall { target = (UnityEngine.Object)call.Target, method = call.Method.Name, floatArgument = argument });
     }
 }
