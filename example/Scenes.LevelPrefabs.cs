@@ -67,8 +67,7 @@ public static partial class Scenes
         LvGun<UbhNwayShot>(turret, head, shell, 4f, 2f, s => { s._WayNum = 1; s._CenterAngle = 0; });
         head.AddComponent<SyncShotDirectionComponent>();
 
-        GameObject boss = LvEnemy<BossEnemy>("Enemies/Boss", 60, 10, 20, explosion, coin);
-        Host.Set(boss.GetComponent<BossEnemy>(), "_ChestReward", chest);
+        Bosses(explosion, coin, bullet, chest);
 
         GameObject mortar = LvPrefab("Enemies/Mortar", "Enemy", 9);
         mortar.AddComponent<CircleCollider2D>().radius = 0.8f;

@@ -401,7 +401,7 @@ public class BossBehaviorManager
         if (_BehaviorKey != _CurrentKey)
         {
             _CurrentKey = _BehaviorKey;
-            _CurrentBehaviorIndex = 0;
+            _CurrentBehaviorIndex = -1;
         }
 
         // With several behaviors under one key, repeated calls cycle through them by modulo.
