@@ -25,7 +25,7 @@ public static partial class Scenes
         BossEnemy boss = go.GetComponent<BossEnemy>();
         boss.isLevelBoss = true;
         boss.bossNumber = number;
-        boss.shotSound = null;
+        boss.shotSound = null; // each gun keeps its own sound
         Host.Set(boss, "_ChestReward", chest);
         go.GetComponent<SplineWalker>().SetDuration(3f);
         Host.Set(boss, "_EntrancePath", BossPath(go, "Entrance", 0, 7, 0, 6, 0, 4.5f, 0, 3));
