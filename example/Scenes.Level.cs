@@ -25,16 +25,9 @@ public static partial class Scenes
         waves.AddComponent<SpawnManager>().enabled = false;
 
         GameplayUIManager ui = new GameObject("GameplayUIManager").AddComponent<GameplayUIManager>();
-        ui.StarsRequired = new[] { 0, 0, 2, 4, 6, 8, 10, 12, 14, 16, 18 };
         ui.playerHealthSlider = NewObject("HealthSlider", canvas).AddComponent<Slider>();
         ui.playerHealthSlider.value = 1;
         ui.coinsStatsText = NewText("Stars", canvas, "");
-        // Placeholders until the results part builds its panels.
-        ui.levelCompletePanel = NewObject("LevelComplete", canvas, false);
-        ui.levelFailedPanel = NewObject("LevelFailed", canvas, false);
-        ui.extraLifePanel = NewObject("ExtraLife", canvas, false);
-        ui.enemyStatsText = NewText("EnemyStats", canvas, "");
-        ui.damageStatsText = NewText("DamageStats", canvas, "");
         NewText("Score", canvas, "").gameObject.AddComponent<getscore>();
         MissionConditions missions = (MissionConditions)Resources.Load("MissionConditions");
         GameObject mission = NewObject("Mission", canvas);

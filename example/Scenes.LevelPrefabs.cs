@@ -82,7 +82,7 @@ public static partial class Scenes
         m.revolutionsOuter = 0.25f;
     }
 
-    /// <summary>The player's guns, until the workshop's own gun prefabs are there.</summary>
+    /// <summary>The player's guns at the paths the GunDefinition asset names, and their bullet.</summary>
     static void RegisterLevelGuns()
     {
         GameObject bullet = LvPrefab("Bullets/PlayerBullet", DataConstants.STR_PLAYER_BULLET_TAG);

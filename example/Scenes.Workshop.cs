@@ -8,7 +8,6 @@ public static partial class Scenes
 {
     static partial void MainMenuWorkshop(Transform canvas)
     {
-        RegisterGunPrefabs();
         GameObject panel = NewObject("Workshop", canvas, false);
         NewButton("WorkshopButton", canvas).onClick.AddListener(() => panel.SetActive(true));
         NewButton("CloseButton", panel.transform).onClick.AddListener(() => panel.SetActive(false));
@@ -56,34 +55,6 @@ public static partial class Scenes
             cell.purchaseButton = NewButton("Buy", row.transform);
             cell.purchaseButton.onClick.AddListener(cell.Purchase);
             cell.notification = notice;
-        }
-    }
-
-    /// <summary>The ships' gun prefabs (the paths the GunDefinition asset uses) and their bullet; once per Host reset.</summary>
-    public static void RegisterGunPrefabs()
-    {
-        if (Resources.Load("Guns/SideGun") != null) return;
-        GameObject bullet = Host.Prefab("PlayerBullet");
-        bullet.tag = DataConstants.STR_PLAYER_BULLET_TAG;
-        bullet.AddComponent<SpriteRenderer>().sprite = (Sprite)Resources.Load("Bullets/PlayerBullet", typeof(Sprite));
-        bullet.AddComponent<CircleCollider2D>().radius = 0.1f;
-        bullet.AddComponent<BasePlayerBullet>();
-        ReleaseToPool release = bullet.AddComponent<ReleaseToPool>();
-        UnityEvent offScreen = new UnityEvent();
-        UnityEventTools.AddPersistentListener(offScreen, release.GetReleasedToPool);
-        Host.Set(bullet.AddComponent<OnBecameInvisibleHandler>(), "OnInvisible", offScreen);
-        foreach (string name in new[] { "Ship1Gun", "Ship2Gun", "Ship3Gun", "Ship4Gun", "Ship5Gun", "SideGun" })
-        {
-            GameObject gun = Host.Prefab(name);
-            UbhNwayShot shot = gun.AddComponent<UbhNwayShot>();
-            shot._BulletPrefab = bullet;
-            shot._BulletSpeed = 8f;
-            shot._CenterAngle = 0f;
-            shot._WayNum = name == "SideGun" ? 2 : 1;
-            shot._BetweenAngle = 20f;
-            UbhShotCtrl ctrl = gun.AddComponent<UbhShotCtrl>();
-            ctrl._ShotList.Add(new UbhShotCtrl.ShotInfo { _ShotObj = shot, _AfterDelay = 0.25f });
-            Host.RegisterResource("Guns/" + name, gun);
         }
     }
 }
