@@ -39,7 +39,8 @@ public class ShopView : MonoBehaviour
     }
     public void Notify(string content)
     {
-        notificationPannel.SetActive(true); notificationPannel.GetComponentInChildren<Text>().text = content;
+        notificationPannel.SetActive(true);
+        notificationPannel.GetComponentInChildren<Text>().text = content;
     }
     public void UpdatePlayerStock()
     {

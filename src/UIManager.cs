@@ -29,7 +29,13 @@ public class UIManager : MonoBehaviour
 
     private void Awake()
     {
-		if (PlayerPrefsManager.GetFirstRun() == 0) { PlayerPrefsManager.SetEnergyQuantity(5); PlayerPrefsManager.SetDate(DateTime.Now.AddDays(-1).ToString("MM/dd/yyyy HH:mm:ss")); PlayerPrefsManager.SetFirstRun(); }
+		// A first run starts with full energy and a stored date in the past.
+		if (PlayerPrefsManager.GetFirstRun() == 0)
+		{
+			PlayerPrefsManager.SetEnergyQuantity(5);
+			PlayerPrefsManager.SetDate(DateTime.Now.AddDays(-1).ToString("MM/dd/yyyy HH:mm:ss"));
+			PlayerPrefsManager.SetFirstRun();
+		}
 		// Destroy is deferred to the end of the frame, so the rest of Awake still runs for a
 		// duplicate and writes its pause menu into the surviving instance.
 		if( instance == null )
