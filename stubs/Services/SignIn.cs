@@ -3,8 +3,6 @@ using UnityEngine;
 
 public static class SignIn
 {
-    public static bool IsSignedIn { get { return false; } }
-
     public static void ShowLeaderboard()
     {
         Host.Print("signin", "not signed in: leaderboard not shown");

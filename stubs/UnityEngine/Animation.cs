@@ -1,15 +1,12 @@
-// Stand-in for Unity's Animator (keeps the played state) and ParticleSystem (keeps its main module's settings).
+// Stand-in for Unity's Animator (keeps the played state; nothing is animated) and ParticleSystem (keeps its main module's settings).
 namespace UnityEngine
 {
     public class Animator : Behaviour
     {
-        /// <summary>Name of the state last passed to Play (null before any); tests read it.</summary>
-        [field: System.NonSerialized] public string PlayedState { get; private set; }
+        /// <summary>The state last played.</summary>
+        public string state;
 
-        public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
-        {
-            PlayedState = stateName;
-        }
+        public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity) { state = stateName; }
     }
 
     public class ParticleSystem : Component

@@ -23,10 +23,6 @@ namespace UnityEngine
             }
         }
 
-        public static bool isEditor => false;
-        public static bool isPlaying => true;
-        public static int targetFrameRate { get; set; } = -1;
-
         /// <summary>Asks the host to stop; the saved prefs are written first, as a quitting player does.</summary>
         public static void Quit()
         {
@@ -41,14 +37,8 @@ namespace UnityEngine
         static string Text(object message) => message == null ? "Null" : message.ToString();
 
         public static void Log(object message) => Host.Print("log", Text(message));
-        public static void Log(object message, Object context) => Log(message);
         public static void LogWarning(object message) => Host.Print("warning", Text(message));
-        public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogError(object message) => Host.Print("error", Text(message));
-        public static void LogError(object message, Object context) => LogError(message);
-        public static void LogException(Exception exception) => Engine.Report(exception, "LogException");
-        public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
-        public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
     }
 
     public static class PlayerPrefs
@@ -108,19 +98,10 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value) => Data[key] = value;
 
-        public static float GetFloat(string key, float defaultValue = 0f) =>
-            Data.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
-
-        public static void SetFloat(string key, float value) => Data[key] = value;
-
         public static string GetString(string key, string defaultValue = "") =>
             Data.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
 
         public static void SetString(string key, string value) => Data[key] = value ?? "";
-
-        public static bool HasKey(string key) => Data.ContainsKey(key);
-
-        public static void DeleteKey(string key) => Data.Remove(key);
 
         public static void DeleteAll() => Data.Clear();
     }

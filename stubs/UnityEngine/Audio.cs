@@ -2,19 +2,13 @@
 namespace UnityEngine
 {
     /// <summary>A sound asset; here only its name (no samples).</summary>
-    public class AudioClip : Object
-    {
-        public AudioClip() { }
-        public AudioClip(string name) { this.name = name; }
-    }
+    public class AudioClip : Object { }
 
     public class AudioSource : Behaviour
     {
         [SerializeField] AudioClip m_Clip;
         [SerializeField] float m_Volume = 1f;
         [SerializeField] float m_Pitch = 1f;
-        [SerializeField] bool m_Loop;
-        [SerializeField] bool m_Mute;
         [System.NonSerialized] float m_Time;
         [System.NonSerialized] bool m_IsPlaying;
         [SerializeField] bool m_PlayOnAwake = true;
@@ -35,18 +29,6 @@ namespace UnityEngine
         {
             get => m_Pitch;
             set => m_Pitch = value;
-        }
-
-        public bool loop
-        {
-            get => m_Loop;
-            set => m_Loop = value;
-        }
-
-        public bool mute
-        {
-            get => m_Mute;
-            set => m_Mute = value;
         }
 
         /// <summary>Playback position in seconds (kept, not advanced: there is no sound device).</summary>
@@ -90,9 +72,5 @@ namespace UnityEngine
     }
 
     /// <summary>The ears of the scene (on the camera).</summary>
-    public class AudioListener : Behaviour
-    {
-        public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
-    }
+    public class AudioListener : Behaviour { }
 }

@@ -13,12 +13,6 @@ namespace UnityEngine
         public GameObject gameObject => go;
         public Transform transform => go?.transform;
 
-        public string tag
-        {
-            get => go.tag;
-            set => go.tag = value;
-        }
-
         internal override string GetName() => go != null ? go.name : base.GetName();
         internal override void SetName(string value)
         {
@@ -28,19 +22,10 @@ namespace UnityEngine
         /// <summary>Whether the lifecycle treats this component as enabled (Behaviour: its enabled flag).</summary>
         internal virtual bool LifecycleEnabled => true;
 
-        public bool CompareTag(string tag) => go.tag == tag;
-
-        public Component GetComponent(Type type) => go.GetComponent(type);
         public T GetComponent<T>() => go.GetComponent<T>();
-        public bool TryGetComponent<T>(out T component) => go.TryGetComponent(out component);
-        public T[] GetComponents<T>() => go.GetComponents<T>();
-        public Component[] GetComponents(Type type) => go.GetComponents(type);
         public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
-        public Component GetComponentInChildren(Type type, bool includeInactive = false) => go.GetComponentInChildren(type, includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => go.GetComponentsInChildren(type, includeInactive);
         public T GetComponentInParent<T>(bool includeInactive = false) => go.GetComponentInParent<T>(includeInactive);
-        public T[] GetComponentsInParent<T>(bool includeInactive = false) => go.GetComponentsInParent<T>(includeInactive);
     }
 
     public class Behaviour : Component
@@ -58,8 +43,6 @@ namespace UnityEngine
                 if (!destroyed && go != null) Engine.UpdateState(this);
             }
         }
-
-        public bool isActiveAndEnabled => enabledField && go != null && go.activeInHierarchy;
 
         internal override bool LifecycleEnabled => enabledField;
     }
@@ -97,11 +80,6 @@ namespace UnityEngine
                 if (co.root == routine) co.Stop();
         }
 
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null && routine.owner == this) routine.Stop();
-        }
-
         public void StopAllCoroutines()
         {
             foreach (Coroutine co in routines.ToArray()) co.Stop();
@@ -114,14 +92,5 @@ namespace UnityEngine
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Engine.AddInvoke(this, methodName, time, repeatRate);
-
-        public void CancelInvoke() => Engine.invokes.RemoveAll(i => i.owner == this);
-
-        public void CancelInvoke(string methodName) =>
-            Engine.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
-
-        public bool IsInvoking() => Engine.invokes.Exists(i => i.owner == this);
-
-        public bool IsInvoking(string methodName) => Engine.invokes.Exists(i => i.owner == this && i.method == methodName);
     }
 }

@@ -44,9 +44,6 @@ namespace UnityEngine
     /// <summary>Resumes at the end of the frame, after OnGUI.</summary>
     public sealed class WaitForEndOfFrame : YieldInstruction { }
 
-    /// <summary>Resumes on the next frame (there is no separate physics step to wait for).</summary>
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-
     /// <summary>A yield that waits while keepWaiting is true (checked once per frame).</summary>
     public abstract class CustomYieldInstruction : IEnumerator
     {
@@ -61,13 +58,6 @@ namespace UnityEngine
         readonly Func<bool> predicate;
         public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
         public override bool keepWaiting => !predicate();
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting => predicate();
     }
 
     /// <summary>Resumes after the given seconds of unscaled time.</summary>

@@ -668,7 +668,6 @@ namespace UnityEngine
             overlaps.Clear();
             activeScene = name;
             activeSceneIndex = sceneOrder.IndexOf(name);
-            Time.levelLoadTime = Time.timeD;
             Build(builder, "scene " + name);
             foreach (Component c in components.ToArray())
             {

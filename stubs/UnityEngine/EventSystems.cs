@@ -1,6 +1,6 @@
 // Stand-in for the UnityEngine.EventSystems namespace (the game only imports it; no member is called).
 namespace UnityEngine.EventSystems
 {
-    /// <summary>Placeholder for Unity's input event dispatcher, so the namespace exists.</summary>
-    public class EventSystem : Behaviour { }
+    /// <summary>Not Unity API: keeps the namespace (one without types is not compiled in).</summary>
+    static class Marker { }
 }

@@ -3,7 +3,6 @@ namespace UnityEngine
 {
     public static class GUI
     {
-        public static void Label(Rect position, string text) => Host.GuiLabels.Add(text);
         public static void Label(Rect position, string text, GUIStyle style) => Host.GuiLabels.Add(text);
     }
 

@@ -17,16 +17,6 @@ namespace UnityEngine
             return ToToken(obj, 0).ToString(prettyPrint ? Formatting.Indented : Formatting.None);
         }
 
-        public static T FromJson<T>(string json) => (T)FromJson(json, typeof(T));
-
-        public static object FromJson(string json, Type type)
-        {
-            if (string.IsNullOrWhiteSpace(json)) return type.IsValueType ? Activator.CreateInstance(type) : null;
-            object target = Cloner.NewInstance(type);
-            Resources.Fill(target, Parse(json), 0, false);
-            return target;
-        }
-
         /// <summary>Sets the fields the JSON names; the others keep their values.</summary>
         public static void FromJsonOverwrite(string json, object objectToOverwrite)
         {

@@ -6,8 +6,6 @@ namespace UnityEngine
         public bool isTrigger;
         public Vector2 offset;
 
-        public Rigidbody2D attachedRigidbody => go == null ? null : Engine.BodyOf(this);
-
         /// <summary>The box this collider is checked as (unscaled).</summary>
         internal virtual Vector2 BoxSize => new Vector2(1f, 1f);
     }
@@ -30,7 +28,7 @@ namespace UnityEngine
         internal override Vector2 BoxSize => size;
     }
 
-    public enum RigidbodyType2D { Dynamic, Kinematic, Static }
+    public enum RigidbodyType2D { Dynamic, Static }
 
     /// <summary>Moves by its velocity each fixed step (no gravity, no forces); not simulated means its colliders are off.</summary>
     public class Rigidbody2D : Component
@@ -38,13 +36,5 @@ namespace UnityEngine
         public bool simulated = true;
         public Vector2 velocity;
         public RigidbodyType2D bodyType = RigidbodyType2D.Dynamic;
-        public float gravityScale = 1f;
-        public float angularVelocity;
-
-        public bool isKinematic
-        {
-            get => bodyType == RigidbodyType2D.Kinematic;
-            set => bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic;
-        }
     }
 }

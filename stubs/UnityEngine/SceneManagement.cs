@@ -4,16 +4,8 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; }
-        public int buildIndex { get; }
 
-        internal Scene(string name, int buildIndex)
-        {
-            this.name = name;
-            this.buildIndex = buildIndex;
-        }
-
-        public bool IsValid() => !string.IsNullOrEmpty(name);
-        public bool isLoaded => IsValid();
+        internal Scene(string name) { this.name = name; }
     }
 
     public static class SceneManager
@@ -21,6 +13,6 @@ namespace UnityEngine.SceneManagement
         /// <summary>Takes effect at the end of the current frame.</summary>
         public static void LoadScene(string sceneName) => Engine.pendingScene = sceneName;
 
-        public static Scene GetActiveScene() => new Scene(Engine.activeScene, Engine.activeSceneIndex);
+        public static Scene GetActiveScene() => new Scene(Engine.activeScene);
     }
 }

@@ -4,7 +4,7 @@ namespace UnityEngine
     public static class Time
     {
         internal const double FrameSeconds = 1.0 / 60.0;
-        internal static double timeD, unscaledTimeD, levelLoadTime;
+        internal static double timeD, unscaledTimeD;
         internal static bool inFixedStep;
         static float delta, unscaledDelta, scale = 1f;
 
@@ -12,10 +12,6 @@ namespace UnityEngine
         public static float deltaTime => inFixedStep ? fixedDeltaTime : delta;
         public static float unscaledDeltaTime => unscaledDelta;
         public static float time => (float)timeD;
-        public static float unscaledTime => (float)unscaledTimeD;
-        public static float realtimeSinceStartup => (float)unscaledTimeD;
-        public static float timeSinceLevelLoad => (float)(timeD - levelLoadTime);
-        public static float smoothDeltaTime => delta;
         public static int frameCount { get; private set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
 
@@ -36,7 +32,7 @@ namespace UnityEngine
 
         internal static void ResetClock()
         {
-            timeD = unscaledTimeD = levelLoadTime = 0;
+            timeD = unscaledTimeD = 0;
             delta = unscaledDelta = 0f;
             scale = 1f;
             frameCount = 0;

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum Space { World, Self }
-
     public class Transform : Component, IEnumerable
     {
         internal Vector3 localPositionField;
@@ -47,16 +45,6 @@ namespace UnityEngine
             if (go != null && !go.destroyed) Engine.RefreshSubtree(go);
         }
 
-        public Transform root
-        {
-            get
-            {
-                Transform t = this;
-                while (t.parentTransform != null) t = t.parentTransform;
-                return t;
-            }
-        }
-
         public int childCount => children.Count;
 
         public Transform GetChild(int index)
@@ -81,26 +69,6 @@ namespace UnityEngine
             return t;
         }
 
-        public bool IsChildOf(Transform parent)
-        {
-            for (Transform t = this; t != null; t = t.parentTransform)
-                if (t == parent) return true;
-            return false;
-        }
-
-        public int GetSiblingIndex() => parentTransform == null ? 0 : parentTransform.children.IndexOf(this);
-
-        public void SetSiblingIndex(int index)
-        {
-            if (parentTransform == null) return;
-            var list = parentTransform.children;
-            list.Remove(this);
-            list.Insert(Math.Max(0, Math.Min(index, list.Count)), this);
-        }
-
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-
         public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 
         // --- local pose ---
@@ -108,12 +76,6 @@ namespace UnityEngine
         {
             get => localPositionField;
             set => localPositionField = value;
-        }
-
-        public Quaternion localRotation
-        {
-            get => localRotationField;
-            set => localRotationField = Normalize(value);
         }
 
         public Vector3 localScale
@@ -141,12 +103,6 @@ namespace UnityEngine
             set => localRotationField = Normalize(parentTransform == null ? value : Mul(Inv(parentTransform.rotation), value));
         }
 
-        public Vector3 eulerAngles
-        {
-            get => rotation.eulerAngles;
-            set => rotation = Quaternion.Euler(value);
-        }
-
         public Vector3 lossyScale
         {
             get
@@ -162,14 +118,6 @@ namespace UnityEngine
             get => Rot(rotation, new Vector3(0f, 1f, 0f));
             set => rotation = FromTo(new Vector3(0f, 1f, 0f), value);
         }
-
-        public Vector3 right
-        {
-            get => Rot(rotation, new Vector3(1f, 0f, 0f));
-            set => rotation = FromTo(new Vector3(1f, 0f, 0f), value);
-        }
-
-        public Vector3 forward => Rot(rotation, new Vector3(0f, 0f, 1f));
 
         public Vector3 TransformPoint(Vector3 p)
         {
@@ -187,7 +135,6 @@ namespace UnityEngine
         }
 
         public Vector3 TransformDirection(Vector3 d) => Rot(rotation, d);
-        public Vector3 InverseTransformDirection(Vector3 d) => Rot(Inv(rotation), d);
 
         // --- moving ---
         public void RotateAround(Vector3 point, Vector3 axis, float angle)
@@ -196,29 +143,6 @@ namespace UnityEngine
             position = point + Rot(q, position - point);
             rotation = Mul(q, rotation);
         }
-
-        public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
-        {
-            Quaternion q = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self) localRotation = Mul(localRotationField, q);
-            else rotation = Mul(q, rotation);
-        }
-
-        public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo = Space.Self) =>
-            Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo);
-
-        public void Rotate(Vector3 axis, float angle, Space relativeTo = Space.Self)
-        {
-            Quaternion q = AxisAngle(axis, angle);
-            if (relativeTo == Space.Self) localRotation = Mul(localRotationField, q);
-            else rotation = Mul(q, rotation);
-        }
-
-        public void Translate(Vector3 translation, Space relativeTo = Space.Self) =>
-            position = position + (relativeTo == Space.Self ? TransformDirection(translation) : translation);
-
-        public void Translate(float x, float y, float z, Space relativeTo = Space.Self) =>
-            Translate(new Vector3(x, y, z), relativeTo);
 
         // --- quaternion helpers (plain math on x, y, z, w) ---
         static float Div(float a, float b) => b == 0f ? 0f : a / b;
@@ -279,11 +203,6 @@ namespace UnityEngine
     /// <summary>A UI transform; anchoredPosition is its local x, y (anchors and pivot at the centre).</summary>
     public sealed class RectTransform : Transform
     {
-        public Vector2 sizeDelta;
-        public Vector2 anchorMin = new Vector2(0.5f, 0.5f);
-        public Vector2 anchorMax = new Vector2(0.5f, 0.5f);
-        public Vector2 pivot = new Vector2(0.5f, 0.5f);
-
         internal RectTransform() { }
 
         public Vector2 anchoredPosition
@@ -291,7 +210,5 @@ namespace UnityEngine
             get => new Vector2(localPositionField.x, localPositionField.y);
             set => localPositionField = new Vector3(value.x, value.y, localPositionField.z);
         }
-
-        public Rect rect => new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y);
     }
 }

@@ -18,19 +18,11 @@ namespace UnityEngine.UI
     public class Image : Graphic
     {
         [SerializeField] Sprite m_Sprite;
-        [SerializeField] float m_FillAmount = 1f;
 
         public Sprite sprite
         {
             get => m_Sprite;
             set => m_Sprite = value;
-        }
-
-        /// <summary>0..1, the shown part of a filled image.</summary>
-        public float fillAmount
-        {
-            get => m_FillAmount;
-            set => m_FillAmount = Mathf.Clamp01(value);
         }
 
         /// <summary>Sizes the image to its sprite's pixels; nothing is drawn here, so there is no size to change.</summary>
@@ -75,18 +67,8 @@ namespace UnityEngine.UI
 
     public class Slider : Selectable
     {
-        public class SliderEvent : UnityEvent<float> { }
-
-        [SerializeField] float m_MinValue = 0f;
         [SerializeField] float m_MaxValue = 1f;
         [SerializeField] float m_Value = 0f;
-        [SerializeField] SliderEvent m_OnValueChanged = new SliderEvent();
-
-        public float minValue
-        {
-            get => m_MinValue;
-            set { m_MinValue = value; Set(m_Value); }
-        }
 
         public float maxValue
         {
@@ -94,26 +76,14 @@ namespace UnityEngine.UI
             set { m_MaxValue = value; Set(m_Value); }
         }
 
-        /// <summary>Kept within minValue..maxValue; a change raises onValueChanged.</summary>
+        /// <summary>Kept within 0..maxValue.</summary>
         public float value
         {
             get => m_Value;
             set => Set(value);
         }
 
-        public SliderEvent onValueChanged
-        {
-            get => m_OnValueChanged;
-            set => m_OnValueChanged = value;
-        }
-
-        void Set(float input)
-        {
-            float newValue = Mathf.Clamp(input, m_MinValue, m_MaxValue);
-            if (newValue == m_Value) return;
-            m_Value = newValue;
-            m_OnValueChanged.Invoke(newValue);
-        }
+        void Set(float input) => m_Value = Mathf.Clamp(input, 0f, m_MaxValue);
     }
 
     public class Toggle : Selectable
