@@ -7,11 +7,6 @@ using UnityEngine;
 /// </summary>
 public class AirMineDetonate : MonoBehaviour
 {
-    public GameObject explosionParticle;
-    public AudioClip explosionSound;
-    [Range(0f, 1f)]
-    public float explosionSoundVolume = 0.75f;
-
     private void OnEnable()
     {
         EventHub.AttachListener(DataConstants.DETONATE_AIR_MINE_EVENT_KEY, Detonate);
@@ -24,7 +19,7 @@ public class AirMineDetonate : MonoBehaviour
 
     /// <summary>
     /// A mine that is an enemy dies as one, so its own death effects play and the waves stop
-    /// tracking it. Any other mine shows its explosion and is destroyed.
+    /// tracking it. Any other mine is destroyed.
     /// </summary>
     void Detonate()
     {
@@ -33,16 +28,6 @@ public class AirMineDetonate : MonoBehaviour
         {
             enemy.Die();
             return;
-        }
-        if (explosionParticle)
-        {
-            GameObject explosion = Instantiate(explosionParticle, transform.position, Quaternion.identity, Camera.main.transform);
-            explosion.SetActive(true);
-            Destroy(explosion, 2f);
-        }
-        if (explosionSound)
-        {
-            AudioManager.instance.PlaySingle(explosionSound, explosionSoundVolume);
         }
         Destroy(gameObject);
     }
