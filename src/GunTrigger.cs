@@ -13,6 +13,6 @@ public class GunTrigger : MonoBehaviour
 
     public void InitializeSideGuns(GunData secondaryGun)
     {
-        Instantiate(Resources.Load(secondaryGun.prefabPath) as GameObject, transform);
+        Initialize(secondaryGun);
     }
 }

@@ -54,7 +54,7 @@ public class ScoreManager : MonoBehaviour
     /// </summary>
     public void IncreaseBossDeathScore(float maxHealth)
     {
-        AddScore((int)(maxHealth * enemyScoreMultiplier));
+        IncreaseEnemyDeathScore(maxHealth);
     }
 
     public void IncreaseCoinCollectedScore()
