@@ -52,10 +52,7 @@ public static partial class Scenes
     {
         GameObject go = Host.Prefab(name, boss.transform);
         go.AddComponent<PathAutoPosition>()._Position = new Vector2(0.5f, 0.5f);
-        BezierSpline spline = go.AddComponent<BezierSpline>();
-        spline.points = new Vector3[xy.Length / 2];
-        for (int i = 0; i < spline.points.Length; i++) spline.points[i] = new Vector3(xy[2 * i], xy[2 * i + 1], 0);
-        return spline;
+        return LvSpline(go, xy);
     }
 
     static Animator BossPart(GameObject boss, string name)
@@ -74,7 +71,7 @@ public static partial class Scenes
         go.AddComponent<AudioSource>();
         UbhShotCtrl ctrl = go.AddComponent<UbhShotCtrl>();
         ctrl._StartOnEnable = false;
-        ctrl.shotSound = LvClip(name);
+        ctrl.shotSound = Clip(name);
         foreach (UbhBaseShot shape in shapes)
         {
             UbhBaseShot shot = (UbhBaseShot)go.AddComponent(shape.GetType());

@@ -11,10 +11,9 @@ public static partial class Scenes
         // The backdrops and the ship are the camera's children: they follow its scroll.
         GameObject env = LvChild("Environment", cam.transform, new Vector3(0, 0, 10));
         EnvironmentController backdrop = env.AddComponent<EnvironmentController>();
-        backdrop.background = LvChild("Background", env.transform, Vector3.zero).AddComponent<SpriteRenderer>();
+        backdrop.background = LvChild("Background", env.transform).AddComponent<SpriteRenderer>();
         backdrop.background.gameObject.AddComponent<UVscroll>();
-        backdrop.foreground = LvChild("Foreground", env.transform, Vector3.zero).AddComponent<SpriteRenderer>();
-        LvChild("PathAnchor", null, Vector3.zero).AddComponent<PathAutoPosition>()._Position = new Vector2(0.5f, 0.75f);
+        backdrop.foreground = LvChild("Foreground", env.transform).AddComponent<SpriteRenderer>();
 
         new GameObject("ReferenceManager").AddComponent<ReferenceManager>();
         new GameObject("LevelParser").AddComponent<LevelParser>();
@@ -52,7 +51,7 @@ public static partial class Scenes
         guns._gunDefinitionScriptableObject = (GunDefinition)Resources.Load("GunDefinition");
         Host.Set(guns, "_shipNo", PlayerPrefsManager.GetCurrentSelectedShip());
         Host.Set(guns, "_shipLevel", PlayerPrefsManager.GetGunLevel());
-        GameObject body = LvChild("Body", ship.transform, Vector3.zero);
+        GameObject body = LvChild("Body", ship.transform);
         body.tag = DataConstants.STR_PLAYER_BODY_TAG;
         SpriteRenderer sprite = body.AddComponent<SpriteRenderer>();
         body.AddComponent<PolygonCollider2D>().size = new Vector2(0.8f, 0.8f);
@@ -66,10 +65,10 @@ public static partial class Scenes
         health.healthmeta = (PlayerHealthMeta)Resources.Load("PlayerHealthMeta");
         health.hurtColor = Color.red;
         health.playerDeathParticle = (GameObject)Resources.Load("Effects/Explosion");
-        health.playerExplosionSound = LvClip("playerExplosion");
+        health.playerExplosionSound = Clip("playerExplosion");
     }
 
-    static GameObject LvChild(string name, Transform parent, Vector3 localPosition)
+    static GameObject LvChild(string name, Transform parent, Vector3 localPosition = default)
     {
         GameObject go = new GameObject(name);
         go.transform.SetParent(parent, false);

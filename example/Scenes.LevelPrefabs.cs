@@ -9,28 +9,26 @@ public static partial class Scenes
     static partial void Prefabs()
     {
         RegisterLevelGuns();
-        GameObject explosion = LvPrefab("Effects/Explosion");
+        GameObject explosion = NewPrefab("Effects/Explosion");
         explosion.AddComponent<ParticleDestroyer>();
         var particles = Host.Prefab("Particles", explosion.transform).AddComponent<ParticleSystem>().main;
         particles.duration = 1f;
 
-        GameObject bullet = LvPrefab("Bullets/EnemyBullet", DataConstants.STR_ENEMY_BULLET_TAG);
+        GameObject bullet = NewPrefab("Bullets/EnemyBullet", DataConstants.STR_ENEMY_BULLET_TAG);
         LvSprite(bullet, "Bullets/EnemyBullet");
         bullet.AddComponent<CircleCollider2D>().radius = 0.15f;
         LvOnInvisible(bullet, bullet.AddComponent<ReleaseToPool>().GetReleasedToPool);
         bullet.AddComponent<EnemyBulletView>().muzzleFlash = explosion;
 
-        GameObject bar = LvPrefab(DataConstants.RESOURCES_HEALTHBAR_PATH);
+        GameObject bar = NewPrefab(DataConstants.RESOURCES_HEALTHBAR_PATH);
         HealthBarView barView = bar.AddComponent<HealthBarView>();
         barView._UISlider = Host.Prefab("Bar", bar.transform).AddComponent<Slider>();
         barView._UIBarImage = Host.Prefab("Fill", bar.transform).AddComponent<Image>();
 
-        LvSprite(LvPrefab(DataConstants.RESOURCES_COLLECTIBLE_INDICATION_ICON_PATH), "Icons/Collectible");
+        LvSprite(NewPrefab(DataConstants.RESOURCES_COLLECTIBLE_INDICATION_ICON_PATH), "Icons/Collectible");
         for (int i = 2; i <= 10; i++)
-            LvSprite(LvPrefab(DataConstants.RESOURCES_POWER_UP_COLLECTIBLE_ICON_PATH + i), "Icons/PowerUp" + i);
-        GameObject score = LvPrefab("EnemyScore");
-        score.AddComponent<TextMesh>();
-        score.AddComponent<MeshRenderer>();
+            LvSprite(NewPrefab(DataConstants.RESOURCES_POWER_UP_COLLECTIBLE_ICON_PATH + i), "Icons/PowerUp" + i);
+        NewPrefab("EnemyScore").AddComponent<TextMesh>();
 
         GameObject coin = LvDrop<BaseCollectible>("Drops/Coin", BaseCollectible.CollectibleType.Coin);
         LvDrop<BaseCollectible>("Drops/Health", BaseCollectible.CollectibleType.Health);
@@ -54,7 +52,7 @@ public static partial class Scenes
         GameObject head = Host.Prefab("TurretView", turret.transform);
         LvSprite(head, "Enemies/TurretView");
         Host.Set(turret.AddComponent<TurretComponent>(), "turretView", head);
-        GameObject shell = LvPrefab("Bullets/MortarBullet", "Untagged", 9);
+        GameObject shell = NewPrefab("Bullets/MortarBullet", "Untagged", 9);
         LvSprite(shell, "Bullets/MortarBullet");
         shell.AddComponent<CircleCollider2D>().radius = 0.6f;
         MortorBullet wander = shell.AddComponent<MortorBullet>();
@@ -62,21 +60,21 @@ public static partial class Scenes
         wander.behaviourSwitchDuration = 1f;
         wander.lifeTime = 3f;
         wander.explosionParticle = explosion;
-        wander.explosiveSound = LvClip("explosion");
+        wander.explosiveSound = Clip("explosion");
         LvGun<UbhNwayShot>(turret, head, bullet, 2f, 4f, s => { s._WayNum = 3; s._CenterAngle = 0; s._BetweenAngle = 15; });
         LvGun<UbhNwayShot>(turret, head, shell, 4f, 2f, s => { s._WayNum = 1; s._CenterAngle = 0; });
         head.AddComponent<SyncShotDirectionComponent>();
 
         Bosses(explosion, coin, bullet, chest);
 
-        GameObject mortar = LvPrefab("Enemies/Mortar", "Enemy", 9);
+        GameObject mortar = NewPrefab("Enemies/Mortar", "Enemy", 9);
         mortar.AddComponent<CircleCollider2D>().radius = 0.8f;
         MortarBehavior m = mortar.AddComponent<MortarBehavior>();
         foreach (string ring in new[] { "crossHairInner", "crossHairMiddle", "crossHairOuter" })
             Host.Set(m, ring, LvSprite(Host.Prefab(ring, mortar.transform), "Enemies/" + ring).gameObject);
         m.rocket = LvSprite(Host.Prefab("Rocket", mortar.transform), "Enemies/Rocket").transform;
         m.explosionParticle = explosion;
-        m.explosiveSound = LvClip("explosion");
+        m.explosiveSound = Clip("explosion");
         m.revolutionsInner = 1f;
         m.revolutionsMiddle = -0.5f;
         m.revolutionsOuter = 0.25f;
@@ -85,35 +83,24 @@ public static partial class Scenes
     /// <summary>The player's guns at the paths the GunDefinition asset names, and their bullet.</summary>
     static void RegisterLevelGuns()
     {
-        GameObject bullet = LvPrefab("Bullets/PlayerBullet", DataConstants.STR_PLAYER_BULLET_TAG);
+        GameObject bullet = NewPrefab("Bullets/PlayerBullet", DataConstants.STR_PLAYER_BULLET_TAG);
         bullet.AddComponent<BasePlayerBullet>();
         LvSprite(bullet, "Bullets/PlayerBullet");
         bullet.AddComponent<CircleCollider2D>().radius = 0.15f;
         LvOnInvisible(bullet, bullet.AddComponent<ReleaseToPool>().GetReleasedToPool);
         for (int i = 1; i <= 6; i++)
         {
-            GameObject gun = LvPrefab(i < 6 ? "Guns/Ship" + i + "Gun" : "Guns/SideGun");
+            GameObject gun = NewPrefab(i < 6 ? "Guns/Ship" + i + "Gun" : "Guns/SideGun");
             LvGun<UbhNwayShot>(gun, gun, bullet, 0.25f, 12f, s => { s._WayNum = i < 6 ? 3 : 2; s._CenterAngle = 0; s._BetweenAngle = i < 6 ? 6 : 40; });
         }
-    }
-
-    static GameObject LvPrefab(string path, string tag = "Untagged", int layer = 0)
-    {
-        GameObject go = Host.Prefab(path.Substring(path.LastIndexOf('/') + 1));
-        go.tag = tag;
-        go.layer = layer;
-        Host.RegisterResource(path, go);
-        return go;
     }
 
     static SpriteRenderer LvSprite(GameObject go, string sprite)
     {
         SpriteRenderer r = go.AddComponent<SpriteRenderer>();
-        r.sprite = (Sprite)Resources.Load(sprite, typeof(Sprite));
+        r.sprite = Resources.Load<Sprite>(sprite);
         return r;
     }
-
-    static AudioClip LvClip(string name) => (AudioClip)Resources.Load("Audio/" + name, typeof(AudioClip));
 
     static void LvOnInvisible(GameObject go, UnityAction call)
     {
@@ -124,7 +111,7 @@ public static partial class Scenes
 
     static GameObject LvDrop<T>(string path, BaseCollectible.CollectibleType type) where T : BaseCollectible
     {
-        GameObject drop = LvPrefab(path);
+        GameObject drop = NewPrefab(path);
         LvSprite(drop, path);
         drop.AddComponent<CircleCollider2D>().radius = 0.3f;
         drop.AddComponent<T>().collectibleType = type;
@@ -132,17 +119,21 @@ public static partial class Scenes
         return drop;
     }
 
-    static void LvPath(string path, params float[] xy)
+    static void LvPath(string path, params float[] xy) => LvSpline(NewPrefab(path), xy);
+
+    /// <summary>A spline through the points given as x, y pairs.</summary>
+    static BezierSpline LvSpline(GameObject go, float[] xy)
     {
-        BezierSpline spline = LvPrefab(path).AddComponent<BezierSpline>();
+        BezierSpline spline = go.AddComponent<BezierSpline>();
         spline.points = new Vector3[xy.Length / 2];
         for (int i = 0; i < spline.points.Length; i++) spline.points[i] = new Vector3(xy[2 * i], xy[2 * i + 1], 0);
+        return spline;
     }
 
     /// <summary>An enemy: its level table (EnemyComponentEditor) first, so it sets the health the enemy then scales.</summary>
     static GameObject LvEnemy<T>(string path, float health, float coinsMin, float coinsMax, GameObject explosion, GameObject coin) where T : BaseEnemy
     {
-        GameObject go = LvPrefab(path, "Enemy", 9);
+        GameObject go = NewPrefab(path, "Enemy", 9);
         go.AddComponent<EnemyComponentEditor>().Level = new[] {
             new EnemyComponentModel { levelsRange = new Vector2(1, 4), health = health, coinsRange = new Vector2(coinsMin, coinsMax) },
             new EnemyComponentModel { levelsRange = new Vector2(5, 10), health = health * 2, coinsRange = new Vector2(coinsMin + 1, coinsMax + 1) } };
@@ -154,10 +145,10 @@ public static partial class Scenes
         enemy._DeathReward = coin;
         Host.Set(enemy, "_DeathParticle", explosion);
         Host.Set(enemy, "_DamageOnCollisonWithPlayer", 0.5f);
-        enemy.explosions = LvClip("explosion");
-        enemy.hurtSound = LvClip("enemyHurt");
-        enemy.hitSound = LvClip("bulletHit");
-        enemy.shotSound = LvClip("enemyShot");
+        enemy.explosions = Clip("explosion");
+        enemy.hurtSound = Clip("enemyHurt");
+        enemy.hitSound = Clip("bulletHit");
+        enemy.shotSound = Clip("enemyShot");
         BaseEnemyView view = go.AddComponent<BaseEnemyView>();
         view._View = sprite;
         view._HurtColor = Color.red;

@@ -6,15 +6,8 @@ public static partial class Scenes
 {
     static partial void MainMenuLevelSelect(Transform canvas)
     {
-        Sprite S(string path) => (Sprite)Resources.Load(path, typeof(Sprite));
-        Image Img(string name, Transform parent, string sprite)
-        {
-            Image image = NewObject(name, parent).AddComponent<Image>();
-            image.sprite = S(sprite);
-            return image;
-        }
         GameObject menu = NewObject("LevelsMenu", canvas);
-        void Back(GameObject panel) => NewButton("BackButton", panel.transform).onClick.AddListener(() => { panel.SetActive(false); menu.SetActive(true); });
+        void Back(GameObject panel) => NewButton("BackButton", panel.transform, () => { panel.SetActive(false); menu.SetActive(true); });
 
         GameObject content = NewObject("Levels", menu.transform);
         DifficultySelection select = content.AddComponent<DifficultySelection>();
@@ -28,7 +21,7 @@ public static partial class Scenes
         Host.Set(unlock, "_levelMenu", menu);
         Host.Set(unlock, "_levelNumberText", NewText("LevelNumber", unlockPanel.transform, ""));
         Host.Set(unlock, "_levelConditionText", NewText("Condition", unlockPanel.transform, ""));
-        NewButton("OkButton", unlockPanel.transform).onClick.AddListener(unlock.WaitHideText);
+        NewButton("OkButton", unlockPanel.transform, unlock.WaitHideText);
 
         var buttons = new Button[11];
         var selectors = new GameObject[11];
@@ -40,17 +33,16 @@ public static partial class Scenes
         for (int i = 0; i < 11; i++)
         {
             buttons[i] = NewButton("Level" + (i + 1), i < 10 ? content.transform : labs.transform);
-            buttons[i].gameObject.AddComponent<Image>().sprite = S("LevelGrey");
+            buttons[i].gameObject.AddComponent<Image>().sprite = Resources.Load<Sprite>("LevelGrey");
             if (i < 10)
             {
-                locks[i] = Img("Lock", buttons[i].transform, "Lock");
+                locks[i] = NewImage("Lock", buttons[i].transform, "Lock");
                 locks[i].enabled = false;
                 texts[i] = NewText("Number", buttons[i].transform, (i + 1).ToString());
                 for (int k = 0; k < 9; k++)
-                    stars[k][i] = Img(colours[k / 3] + sides[k % 3], buttons[i].transform, colours[k / 3] + "Star");
+                    stars[k][i] = NewImage(colours[k / 3] + sides[k % 3], buttons[i].transform, colours[k / 3] + "Star");
             }
-            selectors[i] = Img("Selector", buttons[i].transform, "Selector").gameObject;
-            selectors[i].SetActive(false);
+            selectors[i] = NewImage("Selector", buttons[i].transform, "Selector", false).gameObject;
             int level = i + 1;
             GameObject selector = selectors[i];
             buttons[i].onClick.AddListener(() => { load.SetLevelNumber(level); select.ChangeSelectedButton(selector); });
@@ -61,9 +53,9 @@ public static partial class Scenes
         Host.Set(select, "_text", texts);
         Host.Set(select, "_levelUnlockConditions", unlock);
         for (int k = 0; k < 9; k++) Host.Set(select, colours[k / 3] + sides[k % 3] + "StarImage", stars[k]);
-        Host.Set(select, "greyIconImage", S("LevelGrey"));
-        Host.Set(select, "blueIconImage", S("LevelBlue"));
-        Host.Set(select, "goldenIconImage", S("LevelGolden"));
+        Host.Set(select, "greyIconImage", Resources.Load<Sprite>("LevelGrey"));
+        Host.Set(select, "blueIconImage", Resources.Load<Sprite>("LevelBlue"));
+        Host.Set(select, "goldenIconImage", Resources.Load<Sprite>("LevelGolden"));
 
         GameObject difficulty = NewObject("DifficultyPanel", canvas, false);
         DifficultyController controller = difficulty.AddComponent<DifficultyController>();
@@ -73,7 +65,7 @@ public static partial class Scenes
         {
             Button b = NewButton(levels[i], difficulty.transform);
             Host.Set(controller, "_" + levels[i].ToLower() + "DifficultyButton", b);
-            Host.Set(controller, "_" + levels[i].ToLower() + "DifficultyClearImage", Img("Cleared", b.transform, "Cleared"));
+            Host.Set(controller, "_" + levels[i].ToLower() + "DifficultyClearImage", NewImage("Cleared", b.transform, "Cleared"));
             b.onClick.AddListener(controller.PlayMissionStartSound);
             b.onClick.AddListener(starts[i]);
         }
@@ -84,17 +76,8 @@ public static partial class Scenes
         LifeRefiling life = refill.AddComponent<LifeRefiling>();
         Host.Set(life, "lifeText", NewText("Lives", refill.transform, "0"));
         Host.Set(life, "restoreTimerText", NewText("RestoreTimer", refill.transform, "--:--"));
-        Button buy = NewButton("BuyOption", refill.transform);
-        buy.onClick.AddListener(life.BuyLifies);
-        buy.onClick.AddListener(() => menu.SetActive(true));
-        Button shop = NewButton("ShopOption", refill.transform);
-        shop.gameObject.SetActive(false);
-        shop.onClick.AddListener(() => life.LoadShope("Store"));
-        Host.Set(life, "buyOption", buy.gameObject);
-        Host.Set(life, "shopeOption", shop.gameObject);
-        Button exit = NewButton("ExitButton", refill.transform);
-        exit.onClick.AddListener(life.ExitButton);
-        exit.onClick.AddListener(() => menu.SetActive(true));
+        foreach (Button done in RefillButtons(refill.transform, life, life.BuyLifies, life.LoadShope, life.ExitButton))
+            done.onClick.AddListener(() => menu.SetActive(true));
 
         GameObject soon = NewObject("ComingSoon", canvas, false);
         NewText("Title", soon.transform, "COMING SOON");
@@ -111,13 +94,15 @@ public static partial class Scenes
     {
         GameObject refill = NewObject("RefillPanel", canvas, false);
         LifeRefilingInModelLevel life = refill.AddComponent<LifeRefilingInModelLevel>();
-        Button buy = NewButton("BuyOption", refill.transform);
-        buy.onClick.AddListener(life.BuyLifies);
-        Button shop = NewButton("ShopOption", refill.transform);
-        shop.gameObject.SetActive(false);
-        shop.onClick.AddListener(() => life.LoadShope("Store"));
-        NewButton("ExitButton", refill.transform).onClick.AddListener(life.ExitButton);
-        Host.Set(life, "buyOption", buy.gameObject);
-        Host.Set(life, "shopeOption", shop.gameObject);
+        RefillButtons(refill.transform, life, life.BuyLifies, life.LoadShope, life.ExitButton);
+    }
+
+    /// <summary>The energy refill panel's buy, shop (hidden at first) and exit buttons; gives buy and exit.</summary>
+    static Button[] RefillButtons(Transform panel, MonoBehaviour life, UnityAction buy, UnityAction<string> shop, UnityAction exit)
+    {
+        Button buyButton = NewButton("BuyOption", panel, buy);
+        Host.Set(life, "buyOption", buyButton);
+        Host.Set(life, "shopeOption", NewButton("ShopOption", panel, () => shop("Store"), false));
+        return new[] { buyButton, NewButton("ExitButton", panel, exit) };
     }
 }

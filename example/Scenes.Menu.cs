@@ -27,13 +27,13 @@ public static partial class Scenes
         Host.Prefab("NoButton", panel.transform).AddComponent<Button>();
         GameObject.Find("UIManager").GetComponent<UIManager>().ExitPanel = panel;
         // Nothing in the game opens the panel: the exit button makes the copy that DestroyClone removes.
-        NewButton("ExitButton", canvas).onClick.AddListener(() =>
+        NewButton("ExitButton", canvas, () =>
         {
             UIManager ui = UIManager.instance;
             ui.ExitPanelCopy = Object.Instantiate(ui.ExitPanel, ui.Canvas);
             ui.ExitPanelCopy.transform.Find("YesButton").GetComponent<Button>().onClick.AddListener(ui.ExitGame);
             ui.ExitPanelCopy.transform.Find("NoButton").GetComponent<Button>().onClick.AddListener(ui.DestroyClone);
         });
-        NewButton("LeaderboardButton", canvas).onClick.AddListener(() => UIManager.instance.ShowLeaderBoard());
+        NewButton("LeaderboardButton", canvas, () => UIManager.instance.ShowLeaderBoard());
     }
 }

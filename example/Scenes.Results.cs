@@ -6,19 +6,7 @@ public static partial class Scenes
 {
     static partial void LevelResults(Transform canvas)
     {
-        Button Btn(string name, Transform parent, UnityAction tap, bool on = true)
-        {
-            Button b = NewButton(name, parent);
-            b.onClick.AddListener(tap);
-            b.gameObject.SetActive(on);
-            return b;
-        }
-        GameObject Img(string name, Transform parent, bool on = true)
-        {
-            GameObject go = NewObject(name, parent, on);
-            go.AddComponent<Image>().sprite = (Sprite)Resources.Load(name.TrimEnd('1', '2', '3', '4', '5'), typeof(Sprite));
-            return go;
-        }
+        GameObject Img(string name, Transform parent, bool on = true) => NewImage(name, parent, name.TrimEnd('1', '2', '3', '4', '5'), on).gameObject;
         GameplayUIManager ui = Object.FindObjectOfType<GameplayUIManager>();
         ui.StarsRequired = new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 };
 
@@ -32,10 +20,10 @@ public static partial class Scenes
         counts._enemies = NewText("Enemies", c, "0");
         counts._coins = NewText("Coins", c, "0");
         complete.AddComponent<getlevelScore>();
-        Button restart = Btn("RestartButton", c, () => leave.LoadScene("ModelLevel"));
-        Button restartAlone = Btn("RestartButton2", c, () => leave.LoadScene("ModelLevel"), false);
-        Btn("MainMenuButton", c, () => leave.LoadScene("MainMenu"));
-        DisableNextButton next = Btn("NextButton", c, () => leave.LoadScene("MainMenu")).gameObject.AddComponent<DisableNextButton>();
+        Button restart = NewButton("RestartButton", c, () => leave.LoadScene("ModelLevel"));
+        Button restartAlone = NewButton("RestartButton2", c, () => leave.LoadScene("ModelLevel"), false);
+        NewButton("MainMenuButton", c, () => leave.LoadScene("MainMenu"));
+        DisableNextButton next = NewButton("NextButton", c, () => leave.LoadScene("MainMenu")).gameObject.AddComponent<DisableNextButton>();
         Host.Set(next, "_gamePlayUiManger", ui);
         Host.Set(next, "restartButtonDeactivateWhenNextButtonDeactivate", restart.gameObject);
         Host.Set(next, "restartButtonActivateWhneNextButtonDeactivate", restartAlone.gameObject);
@@ -63,18 +51,18 @@ public static partial class Scenes
         GameObject failed = NewObject("LevelFailedPanel", canvas, false);
         gameoverpanel over = failed.AddComponent<gameoverpanel>();
         NewText("Title", failed.transform, "LEVEL FAILED");
-        Btn("RestartButton", failed.transform, () => over.LoadScene("ModelLevel"));
-        Btn("MainMenuButton", failed.transform, () => over.LoadScene("MainMenu"));
+        NewButton("RestartButton", failed.transform, () => over.LoadScene("ModelLevel"));
+        NewButton("MainMenuButton", failed.transform, () => over.LoadScene("MainMenu"));
         ui.levelFailedPanel = failed;
 
         GameObject life = NewObject("ExtraLifePanel", canvas, false);
         Transform l = life.transform;
         adCheck check = life.AddComponent<adCheck>();
         UnityAction video = () => AdController.instance.ShowVideoAdd(4);
-        Host.Set(check, "adButton", Btn("VideoButton", l, video).gameObject);
-        Host.Set(check, "adButtonNoCoin", Btn("VideoOnlyButton", l, video).gameObject);
-        Host.Set(check, "coinButton", Btn("CoinButton", l, ui.BuyExtraLifeWithCoins).gameObject);
-        Host.Set(check, "coinNoAdButton", Btn("CoinOnlyButton", l, ui.BuyExtraLifeWithCoins).gameObject);
+        Host.Set(check, "adButton", NewButton("VideoButton", l, video).gameObject);
+        Host.Set(check, "adButtonNoCoin", NewButton("VideoOnlyButton", l, video).gameObject);
+        Host.Set(check, "coinButton", NewButton("CoinButton", l, ui.BuyExtraLifeWithCoins).gameObject);
+        Host.Set(check, "coinNoAdButton", NewButton("CoinOnlyButton", l, ui.BuyExtraLifeWithCoins).gameObject);
         NewText("CountDown", l, "5").gameObject.AddComponent<countDown>();
         ui.extraLifePanel = life;
 
@@ -82,16 +70,16 @@ public static partial class Scenes
         new GameObject("UIManager").AddComponent<UIManager>();
         GameObject pause = NewObject("PauseMenu", canvas);
         pausemenu menu = pause.AddComponent<pausemenu>();
-        Btn("PauseButton", canvas, menu.PauseGame);
-        Btn("ResumeButton", pause.transform, menu.ResumeGame);
-        Btn("RestartButton", pause.transform, () => menu.AskToLoad("ModelLevel"));
-        Btn("MainMenuButton", pause.transform, () => menu.AskToLoad("MainMenu"));
+        NewButton("PauseButton", canvas, menu.PauseGame);
+        NewButton("ResumeButton", pause.transform, menu.ResumeGame);
+        NewButton("RestartButton", pause.transform, () => menu.AskToLoad("ModelLevel"));
+        NewButton("MainMenuButton", pause.transform, () => menu.AskToLoad("MainMenu"));
         GameObject confirm = NewObject("ConfirmationPanel", pause.transform, false);
         menu.confirmationPanel = confirm;
         Changespriteforconformationpanel sprites = confirm.AddComponent<Changespriteforconformationpanel>();
         Host.Set(sprites, "_pauseMenu", menu);
-        Host.Set(sprites, "_restartButton", Btn("RestartButton", confirm.transform, menu.ConfirmLoad).gameObject);
-        Host.Set(sprites, "_mainMenuButton", Btn("MainMenuButton", confirm.transform, menu.ConfirmLoad).gameObject);
-        Btn("NoButton", confirm.transform, menu.CancelLoad);
+        Host.Set(sprites, "_restartButton", NewButton("RestartButton", confirm.transform, menu.ConfirmLoad).gameObject);
+        Host.Set(sprites, "_mainMenuButton", NewButton("MainMenuButton", confirm.transform, menu.ConfirmLoad).gameObject);
+        NewButton("NoButton", confirm.transform, menu.CancelLoad);
     }
 }

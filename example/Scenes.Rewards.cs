@@ -17,11 +17,7 @@ public static partial class Scenes
             Host.Set(dailySpin, ring, NewObject(ring.TrimStart('_'), wheel.transform).AddComponent<Rotate>());
         Host.Set(dailySpin, "_spinnerTransform", wheel.transform.Find("spinner"));
         var coins = new GameObject[5];
-        for (int i = 0; i < 5; i++)
-        {
-            coins[i] = NewObject("Coin" + i, wheel.transform, false);
-            coins[i].AddComponent<Image>().sprite = (Sprite)Resources.Load("Coin", typeof(Sprite));
-        }
+        for (int i = 0; i < 5; i++) coins[i] = NewImage("Coin" + i, wheel.transform, "Coin", false).gameObject;
         Host.Set(dailySpin, "_spinCoin", coins);
         Button adSpin = NewButton("AdSpinButton", wheel.transform);
         Host.Set(dailySpin, "_adSpinButton", adSpin.gameObject);
@@ -30,15 +26,13 @@ public static partial class Scenes
         spinButton.onClick.AddListener(() => AdController.instance.ShowVideoAdd(2));
         adSpin.onClick.AddListener(() => adSpin.gameObject.SetActive(false));
         adSpin.onClick.AddListener(() => AdController.instance.ShowVideoAdd(2));
-        NewButton("CloseButton", wheel.transform).onClick.AddListener(() => wheel.SetActive(false));
+        NewButton("CloseButton", wheel.transform, () => wheel.SetActive(false));
 
         Button gift = NewButton("FreeGiftBox", canvas);
         FreeGiftBox box = gift.gameObject.AddComponent<FreeGiftBox>();
         Host.Set(box, "_rewardCoins", 30);
         Host.Set(box, "_watchText", NewText("GiftWatchText", canvas, "Watch"));
-        GameObject giftCoins = NewObject("GiftCoins", canvas, false);
-        giftCoins.AddComponent<Image>().sprite = (Sprite)Resources.Load("Coin", typeof(Sprite));
-        Host.Set(box, "_coinAnimation", giftCoins);
+        Host.Set(box, "_coinAnimation", NewImage("GiftCoins", canvas, "Coin", false).gameObject);
         gift.onClick.AddListener(box.DecrementCounter);
 
         GameObject panel = NewObject("DailyRewards", canvas);
@@ -55,9 +49,8 @@ public static partial class Scenes
         rewards.evoText = NewText("EvoStones", panel.transform, "");
         rewards.gemText = NewText("Gems", panel.transform, "");
         rewards.odText = NewText("OdFrags", panel.transform, "");
-        rewards.videoaAdButton = NewButton("VideoButton", panel.transform);
+        rewards.videoaAdButton = NewButton("VideoButton", panel.transform, rewards.ShowRewardedVideo);
         rewards.videoaAdButton.interactable = false;
-        rewards.videoaAdButton.onClick.AddListener(rewards.ShowRewardedVideo);
         rewards.remainingTimeText = NewText("RemainingTime", panel.transform, "");
         rewards.remainingTimeText.gameObject.SetActive(false);
     }

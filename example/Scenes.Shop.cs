@@ -27,13 +27,6 @@ public static partial class Scenes
         coins.megabombButton = NewButton("MegaBombButton", panel);
         coins.shieldDescription = NewText("Shield", panel, "");
         coins.shieldButton = NewButton("ShieldButton", panel);
-        if (Resources.Load(DataConstants.SHOP_ITEM_CELL_UI_PATH) == null)
-        {
-            GameObject cell = Host.Prefab("ShopItemCell");
-            cell.AddComponent<Button>();
-            Host.Prefab("Text", cell.transform).AddComponent<Text>();
-            Host.RegisterResource(DataConstants.SHOP_ITEM_CELL_UI_PATH, cell);
-        }
     }
 
     /// <summary>A shop row: price, stock slider with its fill image, and the animated buy button.</summary>

@@ -7,8 +7,8 @@ public static partial class Scenes
     static partial void MainMenuWorkshop(Transform canvas)
     {
         GameObject panel = NewObject("Workshop", canvas, false);
-        NewButton("WorkshopButton", canvas).onClick.AddListener(() => panel.SetActive(true));
-        NewButton("CloseButton", panel.transform).onClick.AddListener(() => panel.SetActive(false));
+        NewButton("WorkshopButton", canvas, () => panel.SetActive(true));
+        NewButton("CloseButton", panel.transform, () => panel.SetActive(false));
 
         WorkShopView view = panel.AddComponent<WorkShopView>();
         view.shipViews = new GameObject[5];
@@ -50,8 +50,7 @@ public static partial class Scenes
             cell.description = NewText("Description", row.transform, "");
             cell.level = NewText("Level", row.transform, "");
             cell.price = NewText("Price", row.transform, "");
-            cell.purchaseButton = NewButton("Buy", row.transform);
-            cell.purchaseButton.onClick.AddListener(cell.Purchase);
+            cell.purchaseButton = NewButton("Buy", row.transform, cell.Purchase);
             cell.notification = notice;
         }
     }

@@ -1,4 +1,6 @@
+using System;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 /// <summary>
@@ -12,7 +14,7 @@ public static partial class Scenes
         Host.RegisterScene("MainMenu", MainMenu);
         Host.RegisterScene("Store", Store);
         Host.RegisterScene("ModelLevel", ModelLevel);
-        LoadingPanel();
+        UiPrefabs();
         Prefabs();
     }
 
@@ -31,18 +33,13 @@ public static partial class Scenes
             "gameCompleteMusic", "coinCollectibleSound", "missionStartSound", "playerShootingSound", "playerHitSound",
             "btnClick", "powerupCollectibleSound" })
         {
-            Host.Set(sound, clip, Resources.Load("Audio/" + clip, typeof(AudioClip)));
+            Host.Set(sound, clip, Clip(clip));
         }
-        new GameObject("ScoreManager").AddComponent<ScoreManager>();
-        new GameObject("GameStatistics").AddComponent<GameStatistics>();
-        new GameObject("EventParser").AddComponent<EventParser>();
-        new GameObject("AchievmentsInventory").AddComponent<AchievmentsInventory>();
-        new GameObject("UIManager").AddComponent<UIManager>();
-        new GameObject("PlayerInventory").AddComponent<PlayerInventory>();
-        new GameObject("GameAnalyticsManager").AddComponent<GameAnalyticsManager>();
-        new GameObject("AdController").AddComponent<AdController>();
-        new GameObject("PlayGamesController").AddComponent<PlayGamesController>();
-        new GameObject("ABCInApp").AddComponent<ABCInApp>();
+        foreach (Type manager in new[] { typeof(ScoreManager), typeof(GameStatistics), typeof(EventParser), typeof(AchievmentsInventory),
+            typeof(UIManager), typeof(PlayerInventory), typeof(GameAnalyticsManager), typeof(AdController), typeof(PlayGamesController), typeof(ABCInApp) })
+        {
+            new GameObject(manager.Name).AddComponent(manager);
+        }
         Button shop = NewButton("ShopButton", canvas);
         shop.onClick.AddListener(shop.gameObject.AddComponent<LoadShop>().ShopLoad);
         MainMenuCoinsAndSound(canvas);
@@ -102,17 +99,31 @@ public static partial class Scenes
         return canvas.transform;
     }
 
-    /// <summary>The loading panel UIManager shows while a level loads.</summary>
-    static void LoadingPanel()
+    /// <summary>The loading panel UIManager shows while a level loads, and the shop's item cell.</summary>
+    static void UiPrefabs()
     {
-        GameObject panel = Host.Prefab("LoadingUI");
+        GameObject panel = NewPrefab(DataConstants.LOADING_UI_PATH);
         panel.AddComponent<CanvasGroup>();
         panel.AddComponent<LoadingPanelHandler>();
         Host.Prefab("Progress", panel.transform).AddComponent<Slider>();
-        Host.RegisterResource(DataConstants.LOADING_UI_PATH, panel);
+        GameObject cell = NewPrefab(DataConstants.SHOP_ITEM_CELL_UI_PATH);
+        cell.AddComponent<Button>();
+        Host.Prefab("Text", cell.transform).AddComponent<Text>();
     }
 
-    public static GameObject NewObject(string name, Transform parent, bool active = true)
+    /// <summary>A prefab registered as the resource at path, named by its last part.</summary>
+    static GameObject NewPrefab(string path, string tag = "Untagged", int layer = 0)
+    {
+        GameObject go = Host.Prefab(path.Substring(path.LastIndexOf('/') + 1));
+        go.tag = tag;
+        go.layer = layer;
+        Host.RegisterResource(path, go);
+        return go;
+    }
+
+    static AudioClip Clip(string name) => Resources.Load<AudioClip>("Audio/" + name);
+
+    static GameObject NewObject(string name, Transform parent, bool active = true)
     {
         GameObject go = new GameObject(name);
         go.AddComponent<RectTransform>();
@@ -121,15 +132,24 @@ public static partial class Scenes
         return go;
     }
 
-    public static Text NewText(string name, Transform parent, string text)
+    static Text NewText(string name, Transform parent, string text)
     {
         Text label = NewObject(name, parent).AddComponent<Text>();
         label.text = text;
         return label;
     }
 
-    public static Button NewButton(string name, Transform parent)
+    static Button NewButton(string name, Transform parent, UnityAction tap = null, bool active = true)
     {
-        return NewObject(name, parent).AddComponent<Button>();
+        Button button = NewObject(name, parent, active).AddComponent<Button>();
+        if (tap != null) button.onClick.AddListener(tap);
+        return button;
+    }
+
+    static Image NewImage(string name, Transform parent, string sprite, bool active = true)
+    {
+        Image image = NewObject(name, parent, active).AddComponent<Image>();
+        image.sprite = Resources.Load<Sprite>(sprite);
+        return image;
     }
 }
