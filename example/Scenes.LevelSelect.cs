@@ -42,9 +42,8 @@ public static partial class Scenes
                 for (int k = 0; k < 9; k++)
                     stars[k][i] = NewImage(colours[k / 3] + sides[k % 3], buttons[i].transform, colours[k / 3] + "Star");
             }
-            selectors[i] = NewImage("Selector", buttons[i].transform, "Selector", false).gameObject;
             int level = i + 1;
-            GameObject selector = selectors[i];
+            GameObject selector = selectors[i] = NewImage("Selector", buttons[i].transform, "Selector", false).gameObject;
             buttons[i].onClick.AddListener(() => { load.SetLevelNumber(level); select.ChangeSelectedButton(selector); });
         }
         Host.Set(select, "_levelButtons", buttons);

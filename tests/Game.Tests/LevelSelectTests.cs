@@ -8,14 +8,6 @@ public class LevelSelectTests
     const string Level = "Canvas/LevelsMenu/Levels/Level";
     const string PlayButton = "click Canvas/LevelsMenu/PlayButton";
 
-    static void Prefs(int stars, params int[] difficulties) => Play.Start(dir =>
-    {
-        PlayerPrefsManager.SetFirstRun();
-        PlayerPrefsManager.SetEnergyQuantity(5);
-        for (int i = 0; i < difficulties.Length; i++) PlayerPrefsManager.SetLevelDifficulty(i + 1, difficulties[i]);
-        PlayerPrefsManager.SetStars(stars);
-    });
-
     static string Shown(string screen, int level, string part) => string.Join(" ", screen.Split('\n')
         .Where(l => l.StartsWith(Level + level + "/") && l.Contains(part)).Select(l => l.Split('/', ':')[4]));
 
@@ -33,7 +25,7 @@ public class LevelSelectTests
     public void EasyOnLevelOneOpensTheLevel()
     {
         Play.Start();
-        Play.Do("click " + Level + "1", PlayButton, "click Canvas/DifficultyPanel/Easy");
+        Play.EnterLevel(1);
         Assert.Equal("ModelLevel", SceneManager.GetActiveScene().name);
         Assert.Equal(1, UIManager.instance.levelButton);
         Assert.Equal(UIManager.GameplayDifficulty.Easy, UIManager.instance.gameplayDifficulty);
@@ -62,7 +54,7 @@ public class LevelSelectTests
     [Fact]
     public void StarsUnlockLevelsUpToTheirCount()
     {
-        Prefs(3);
+        Play.StartSaved(3, 5);
         string screen = Play.Do("show");
         Assert.Equal(new[] { "", "", "", "", "Lock" }, Enumerable.Range(1, 5).Select(n => Shown(screen, n, "Lock")));
         Assert.Contains("DifficultyPanel", Play.Do("click " + Level + "4", PlayButton, "show"));
@@ -71,7 +63,7 @@ public class LevelSelectTests
     [Fact]
     public void SavedDifficultyColoursStarsAndEnablesDifficulties()
     {
-        Prefs(6, 1, 2, 3, 5);
+        Play.StartSaved(6, 5, 1, 2, 3, 5);
         string screen = Play.Do("show");
         Assert.Equal("greyCentre greyRight blueLeft", Shown(screen, 1, "Star"));
         Assert.Equal("greyRight blueLeft blueCentre", Shown(screen, 2, "Star"));

@@ -7,7 +7,7 @@ public class MenuTests
     public void MenuShowsSavedCoinsStarsClaimIconAndPlaysUiMusic()
     {
         // The coin total is saved under "stars" (PlayerPrefsManager's COINS_KEY).
-        Play.Start(dir => { PlayerPrefs.SetInt("stars", 120); PlayerPrefsManager.SetAchievementsClaim(1); PlayerPrefsManager.SetStars(4); });
+        Play.Start(() => { PlayerPrefs.SetInt("stars", 120); PlayerPrefsManager.SetAchievementsClaim(1); PlayerPrefsManager.SetStars(4); });
         string screen = Commands.Show();
         Assert.Contains("Canvas/Coins: 120\nCanvas/Stars: 4", screen);
         Assert.Contains("Canvas/AchievementsButton/ClaimIcon: !", screen);

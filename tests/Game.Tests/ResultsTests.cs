@@ -7,15 +7,7 @@ public class ResultsTests
 {
     const string Complete = "Canvas/LevelCompletePanel/";
 
-    static void Enter(int energy = 5, int cleared = 0) => Play.Start(dir =>
-    {
-        PlayerPrefsManager.SetFirstRun();
-        PlayerPrefsManager.SetEnergyQuantity(energy);
-        PlayerPrefsManager.SetLevelDifficulty(1, cleared);
-        PlayerPrefs.Save();
-    });
-
-    static void Start(string difficulty) => Play.Do("click Canvas/LevelsMenu/Levels/Level1", "click Canvas/LevelsMenu/PlayButton", "click Canvas/DifficultyPanel/" + difficulty);
+    static void Enter(int energy = 5, int cleared = 0) => Play.StartSaved(0, energy, cleared);
 
     /// <summary>Plays on, the ship sweeping the lower screen (or sitting among the enemies), until the screen shows the text.</summary>
     static string Until(string text, bool sweep = true)
@@ -36,7 +28,7 @@ public class ResultsTests
     public void CompletedLevelPaysCoinsRecordsProgressAndDoublesCoins()
     {
         Enter();
-        Start("Easy");
+        Play.EnterLevel(1);
         string screen = Until(Complete + "Title");
         int coins = int.Parse(Line(screen, Complete + "Coins"));
         Assert.True(coins > 0);
@@ -63,7 +55,7 @@ public class ResultsTests
     {
         Enter();
         PlayerInventory.instance.AddCoins(200);
-        Start("Easy");
+        Play.EnterLevel(1);
         ReferenceManager.instance.GetPlayerHealth()._CurrentHealth = 1;
         string screen = Until("Canvas/ExtraLifePanel/CountDown: 5", false);
         Assert.Contains("Canvas/ExtraLifePanel/VideoButton", screen);
@@ -86,7 +78,7 @@ public class ResultsTests
     public void PauseStopsTimeAndRestartCostsEnergy()
     {
         Enter(energy: 2);
-        Start("Easy");
+        Play.EnterLevel(1);
         Transform cam = Camera.main.transform;
         float y = cam.position.y;
         Play.Do("wait 2", "click Canvas/PauseButton");
@@ -109,7 +101,7 @@ public class ResultsTests
     public void LevelEventsNameLevelAndDifficulty()
     {
         Enter(cleared: 1);
-        Start("Medium");
+        Play.EnterLevel(1, "Medium");
         Play.Do("click Canvas/PauseButton", "click Canvas/PauseMenu/MainMenuButton", "click Canvas/PauseMenu/ConfirmationPanel/MainMenuButton");
         Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
         string[] status = Host.Lines.Where(l => l.StartsWith("[analytics] LevelStatus Medium1")).Select(l => l.Split('=')[1]).ToArray();
@@ -122,9 +114,9 @@ public class ResultsTests
     [InlineData(3, true, false)]
     public void EveryFourthResultShowsAnInterstitialUnlessAdsAreRemoved(int played, bool removed, bool shown)
     {
-        Play.Start(dir => { PlayerPrefsManager.SetLevelsPlayed(played); PlayerPrefsManager.SetRemoveAdsStatus(removed); PlayerPrefs.Save(); });
+        Play.Start(() => { PlayerPrefsManager.SetLevelsPlayed(played); PlayerPrefsManager.SetRemoveAdsStatus(removed); });
         AdNetwork.Ready = false;
-        Start("Easy");
+        Play.EnterLevel(1);
         ReferenceManager.instance.GetPlayerHealth()._CurrentHealth = 1;
         Until("LEVEL FAILED", false);
         Play.Do("click Canvas/LevelFailedPanel/MainMenuButton");
@@ -136,7 +128,7 @@ public class ResultsTests
     public void HardWithoutTheNextLevelsStarsHidesNext()
     {
         Enter(cleared: 3);
-        Start("Hard");
+        Play.EnterLevel(1, "Hard");
         ReferenceManager.instance.GetPlayerHealth()._CurrentHealth = 100;
         string screen = Until(Complete + "Title");
         Assert.DoesNotContain(Complete + "NextButton", screen);

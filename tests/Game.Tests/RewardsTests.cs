@@ -4,12 +4,11 @@ using Xunit;
 
 public class RewardsTests
 {
-    static void Launch(DateTime date, Action prefs) => Play.Start(dir =>
+    static void Launch(DateTime date, Action prefs) => Play.Start(() =>
     {
         PlayerPrefsManager.SetFirstRun();
         PlayerPrefsManager.SetDate(date.ToString("MM/dd/yyyy HH:mm:ss"));
         prefs();
-        PlayerPrefs.Save();
     });
 
     [Fact]

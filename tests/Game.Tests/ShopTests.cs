@@ -5,10 +5,9 @@ public class ShopTests
 {
     static string OpenShop(params (string key, int value)[] prefs)
     {
-        Play.Start(dir =>
+        Play.Start(() =>
         {
             foreach (var (key, value) in prefs) PlayerPrefs.SetInt(key, value);
-            PlayerPrefs.Save();
         });
         return Play.Do("click Canvas/ShopButton", "show");
     }

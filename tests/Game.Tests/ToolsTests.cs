@@ -1,15 +1,17 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 public class ToolsTests
 {
-    static void StartWith(string tools)
+    /// <summary>Starts (and enters a level) with GAME_TOOLS naming those tools.</summary>
+    static void WithTools(string tools, Action start)
     {
         Environment.SetEnvironmentVariable("GAME_TOOLS", tools);
-        try { Play.Start(); }
+        try { start(); }
         finally { Environment.SetEnvironmentVariable("GAME_TOOLS", null); }
     }
 
@@ -20,29 +22,18 @@ public class ToolsTests
         Assert.DoesNotContain("fps)", Play.Do("show"));
         Assert.Null(UnityEngine.Object.FindObjectOfType<EconomyTesterClass>());
 
-        StartWith("fps,economy:setCoins:coinsAmount=900:setRapidFireLevel:rapidFireLevel=2:setPlayerHealthLevel:playerHealthLevel=3");
+        WithTools("fps,economy:setCoins:coinsAmount=900:setRapidFireLevel:rapidFireLevel=2:setPlayerHealthLevel:playerHealthLevel=3", () => Play.Start());
         Assert.Matches(@"\nlabel: [\d.]+ ms \(\d+ fps\)", Play.Do("show"));
         Assert.Contains("\"stars\": 900", Play.Do("prefs"));
         Assert.Equal(2, PlayerPrefsManager.GetRapidFireLevel());
         Assert.Contains("[log] Player health is start of levle is 11", Host.Lines);
     }
 
-    static void EnterLevel(int level, string tools)
+    static void EnterLevel(int level, string tools) => WithTools(tools, () =>
     {
-        Environment.SetEnvironmentVariable("GAME_TOOLS", tools);
-        try
-        {
-            Play.Start(dir =>
-            {
-                PlayerPrefsManager.SetFirstRun();
-                PlayerPrefsManager.SetEnergyQuantity(5);
-                for (int i = 1; i < level; i++) PlayerPrefsManager.SetLevelDifficulty(i, 1);
-                PlayerPrefsManager.SetStars(10);
-            });
-            Play.Do("click Canvas/LevelsMenu/Levels/Level" + level, "click Canvas/LevelsMenu/PlayButton", "click Canvas/DifficultyPanel/Easy");
-        }
-        finally { Environment.SetEnvironmentVariable("GAME_TOOLS", null); }
-    }
+        Play.StartSaved(10, 5, Enumerable.Repeat(1, level - 1).ToArray());
+        Play.EnterLevel(level);
+    });
 
     [Fact]
     public void SkipToLevelCompletedOpensTheCompletePanelAtOnce()

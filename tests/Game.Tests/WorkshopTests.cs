@@ -27,7 +27,7 @@ public class WorkshopTests
         Assert.Contains("Canvas/Workshop/Ship3: Ship 3\nCanvas/Workshop/Locked: Locked", Commands.Show());
         Assert.Equal(0, PlayerPrefsManager.GetCurrentSelectedShip());
 
-        Play.Start(dir => { PlayerPrefs.SetString("unlocked_guns_status", "1 1 1 0 0"); PlayerPrefs.Save(); });
+        Play.Start(() => PlayerPrefs.SetString("unlocked_guns_status", "1 1 1 0 0"));
         Play.Do("click Canvas/WorkshopButton", Carousel + "-200", Carousel + "-200");
         Assert.Contains("Canvas/Workshop/Ship3: Ship 3\nCanvas/Workshop/Selected: Selected", Commands.Show());
         Assert.Equal(2, PlayerPrefsManager.GetCurrentSelectedShip());
@@ -82,7 +82,7 @@ public class WorkshopTests
     [Fact]
     public void UpgradeRowPaysThePriceAndShowsTheNextLevelUpToAllUpgradesDone()
     {
-        Play.Start(dir => { PlayerPrefs.SetInt("stars", 500); PlayerPrefs.Save(); });
+        Play.Start(() => PlayerPrefs.SetInt("stars", 500));
         Play.Do("click Canvas/WorkshopButton", "click Canvas/Workshop/Upgrades/megaBomb/Buy");
         Assert.Equal(400, PlayerPrefsManager.GetCoins());
         Assert.Contains("megaBomb/Level: Level 1/5\nCanvas/Workshop/Upgrades/megaBomb/Price: 200 stars", Commands.Show());
@@ -91,7 +91,7 @@ public class WorkshopTests
         Assert.Equal(2, PlayerPrefsManager.GetMegabombLevel());
         Assert.Contains("Canvas/Workshop/Notice: You Do Not have Enough Resources", Commands.Show());
 
-        Play.Start(dir => { PlayerPrefs.SetInt("stars", 1000); PlayerPrefsManager.SetMagnetLevel(9); PlayerPrefs.Save(); });
+        Play.Start(() => { PlayerPrefs.SetInt("stars", 1000); PlayerPrefsManager.SetMagnetLevel(9); });
         Play.Do("click Canvas/WorkshopButton", "click Canvas/Workshop/Upgrades/magnet/Buy");
         Assert.Equal(0, PlayerPrefsManager.GetCoins());
         Assert.Contains("magnet/Description: All Upgrades Done\nCanvas/Workshop/Upgrades/magnet/Level: Level 10/10\n"
