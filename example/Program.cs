@@ -41,6 +41,7 @@ public static class Commands
     public static void Start()
     {
         Host.Reset();
+        AdNetwork.Ready = Environment.GetEnvironmentVariable("GAME_ADS") != "off";
         DragHandlers.Clear();
         Scenes.Register();
         SceneManager.LoadScene("MainMenu");
