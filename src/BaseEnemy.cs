@@ -274,8 +274,8 @@ public abstract class BaseEnemy : UbhMonoBehaviour, IHealth
         }
         if (_CurrentHealth <= 0)
         {
-            Die();
             EventHub.TriggerEvent(DataConstants.ENEMY_KILLED_EVENT_KEY);
+            Die();
             EventHub.TriggerEvent(DataConstants.BONUS_ON_ENEMY_KILLED_EVENT_KEY);
         }
 
@@ -315,7 +315,6 @@ public abstract class BaseEnemy : UbhMonoBehaviour, IHealth
         if (_Alive)
         {
             SpawnDeathFXAndRewards();
-            DestroySelf();
             OnDeath();
             AudioManager.instance.PlaySingle(explosions, explosionsVolume);
             ScoreManager.instance.IncreaseEnemyDeathScore(_MaxHealth);
@@ -328,7 +327,7 @@ public abstract class BaseEnemy : UbhMonoBehaviour, IHealth
             newScore.GetComponent<TextMesh>().text = (_MaxHealth * ScoreManager.instance.enemyScoreMultiplier).ToString();
 
             Destroy(newScore, 1.0f);
-
+            DestroySelf();
         }
     }
 

@@ -94,12 +94,12 @@ public class GameplayUIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Fills the stats lines and puts the level's coins into the inventory.
+    /// Fills the stats lines and puts the level's coins into the inventory. The Stars line stays as
+    /// OnCoinCollection wrote it: SET_COINS_TEXT doubles it, so only DoubleCoins raises that.
     /// </summary>
     void ShowResults()
     {
         EventHub.TriggerEvent(DataConstants.SHOW_ENEMY_STATS_EVENT_KEY);
-        EventHub.TriggerEvent(DataConstants.SET_COINS_TEXT_EVENT_KEY);
         EventHub.TriggerEvent(DataConstants.ADD_COINS_COLLECTED_EVENT_KEY);
     }
 

@@ -45,6 +45,7 @@ public class BossTests
         Assert.Equal(1, GameStatistics.instance.GetStat(GameStatistics.Stat.BossesDefeated));
         Assert.Equal(1, AchievmentsInventory.instance.DefeatedBosses);
         Assert.True(ScoreManager.instance.levelScore >= 2 * 3000); // its kill and the boss score
+        Assert.Equal(ScoreManager.instance.levelScore, PlayerPrefsManager.GetLevelScore(5));
         Assert.InRange(Object.FindObjectsOfType<BaseCollectible>().Count(c => c.name == "Coin(Clone)"), 9, 13);
     }
 

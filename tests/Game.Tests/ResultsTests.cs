@@ -30,14 +30,19 @@ public class ResultsTests
         Enter();
         Play.EnterLevel(1);
         string screen = Until(Complete + "Title");
-        int coins = int.Parse(Line(screen, Complete + "Coins"));
+        int coins = PlayerPrefsManager.GetCoins(), late = LevelManager.instance.coinsCollected - coins; // late: picked up after the end
         Assert.True(coins > 0);
-        Assert.Matches(@"^Enemies killed \d+ %$", Line(screen, Complete + "EnemiesKilled"));
+        Assert.Equal(PlayerPrefsManager.GetLevelScore(1), int.Parse(Line(screen, "Canvas/Score")) - late * ScoreManager.instance.coinScore);
+        Assert.Equal("Enemies killed 100 %", Line(screen, Complete + "EnemiesKilled"));
+        Assert.StartsWith("Stars " + (coins + late) + "/", Line(screen, "Canvas/Stars"));
         Assert.Matches(@"^Damage \d+ %$", Line(screen, Complete + "Damage"));
         Assert.Contains(Complete + "NextButton", screen);
-        Assert.Equal((coins, 1, 1), (PlayerPrefsManager.GetCoins(), PlayerPrefsManager.GetStars(), PlayerPrefsManager.GetLevelDifficulty(1)));
+        Assert.Equal((1, 1), (PlayerPrefsManager.GetStars(), PlayerPrefsManager.GetLevelDifficulty(1)));
         Assert.Contains("[analytics] LevelStatus Easy1 Status=Pass", Host.Lines);
 
+        // The ship, scrolling up with the camera, picks up only the drops still above it: let them pass.
+        Transform ship = GameObject.FindWithTag(DataConstants.STR_PLAYER_BODY_TAG).transform;
+        for (int i = 0; i < 60 && Object.FindObjectsOfType<BaseCollectible>().Any(c => c.transform.position.y > ship.position.y - 2); i++) Play.Do("wait 0.5");
         int collected = LevelManager.instance.coinsCollected;
         screen = Play.Do("click " + Complete + "DoubleCoinsButton", "show");
         Assert.StartsWith("Stars " + 2 * collected + "/", Line(screen, "Canvas/Stars"));
