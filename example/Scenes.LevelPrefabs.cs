@@ -138,7 +138,7 @@ public static partial class Scenes
             new EnemyComponentModel { levelsRange = new Vector2(1, 4), health = health, coinsRange = new Vector2(coinsMin, coinsMax) },
             new EnemyComponentModel { levelsRange = new Vector2(5, 10), health = health * 2, coinsRange = new Vector2(coinsMin + 1, coinsMax + 1) } };
         SpriteRenderer sprite = LvSprite(go, path);
-        go.AddComponent<BoxCollider2D>().isTrigger = true;
+        go.AddComponent<BoxCollider2D>();
         T enemy = go.AddComponent<T>();
         enemy._MaxHealth = health;
         enemy._RewardsMinMax = new Vector2(coinsMin, coinsMax);

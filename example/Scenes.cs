@@ -90,7 +90,7 @@ public static partial class Scenes
     {
         GameObject camera = new GameObject("Main Camera");
         camera.tag = "MainCamera";
-        camera.AddComponent<Camera>().orthographic = true;
+        camera.AddComponent<Camera>();
         camera.AddComponent<AudioListener>();
         camera.transform.position = new Vector3(0, 0, -10);
         GameObject canvas = new GameObject("Canvas");

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 /// <summary>
 /// One upgrade row of the workshop: shows EconomyData's next level of its enhancement (description,
 /// level of total, price) and buys it with coins the way ShopController pays. Every enhancement is
-/// priced in stars (coins), so another currency is refused.
+/// priced in stars (coins).
 /// </summary>
 public class EnhancementRow : MonoBehaviour
 {
@@ -34,7 +34,7 @@ public class EnhancementRow : MonoBehaviour
     public void Purchase()
     {
         EnhancementsDateContainer data = economyData.GetEnhancementsItemData(itemType);
-        if (data.rewardPriceType != GameRewardItems.stars || PlayerInventory.instance.GetCoins() < data.rewardPriceAmount)
+        if (PlayerInventory.instance.GetCoins() < data.rewardPriceAmount)
         {
             notification.text = "You Do Not have Enough Resources";
             return;

@@ -27,9 +27,12 @@ public class ShipLoadOut
         }
     }
 
+    /// <summary>
+    /// Raises the saved gun level, which other places (the economy tester) may have written since.
+    /// </summary>
     public void UpgradeGun()
     {
-        gunLevel++;
+        gunLevel = PlayerPrefsManager.GetGunLevel() + 1;
         PlayerPrefsManager.SetGunLevel(gunLevel);
         PlayerPrefsManager.SetShipLoadOut(JsonUtility.ToJson(this));
     }

@@ -399,7 +399,6 @@ namespace UnityEngine
                 try
                 {
                     RunPhase(cb => cb.FixedUpdate);
-                    MoveBodies();
                 }
                 finally
                 {
@@ -467,17 +466,6 @@ namespace UnityEngine
         }
 
         // ---------------- plain 2D physics ----------------
-        static void MoveBodies()
-        {
-            foreach (Component c in components.ToArray())
-                if (c is Rigidbody2D rb && !rb.destroyed && rb.simulated && rb.bodyType != RigidbodyType2D.Static
-                    && rb.go.activeInHierarchy && (rb.velocity.x != 0f || rb.velocity.y != 0f))
-                {
-                    Vector3 p = rb.transform.position;
-                    rb.transform.position = new Vector3(p.x + rb.velocity.x * Time.fixedDeltaTime, p.y + rb.velocity.y * Time.fixedDeltaTime, p.z);
-                }
-        }
-
         struct Shape
         {
             public bool circle;
@@ -505,7 +493,7 @@ namespace UnityEngine
             Vector3 p = c.transform.position;
             Vector3 s = c.transform.lossyScale;
             float sx = Math.Abs(s.x), sy = Math.Abs(s.y);
-            var shape = new Shape { x = p.x + c.offset.x * s.x, y = p.y + c.offset.y * s.y };
+            var shape = new Shape { x = p.x, y = p.y };
             if (c is CircleCollider2D cc)
             {
                 shape.circle = true;

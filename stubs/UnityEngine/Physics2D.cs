@@ -3,8 +3,6 @@ namespace UnityEngine
 {
     public class Collider2D : Behaviour
     {
-        public bool isTrigger;
-        public Vector2 offset;
 
         /// <summary>The box this collider is checked as (unscaled).</summary>
         internal virtual Vector2 BoxSize => new Vector2(1f, 1f);
@@ -28,13 +26,9 @@ namespace UnityEngine
         internal override Vector2 BoxSize => size;
     }
 
-    public enum RigidbodyType2D { Dynamic, Static }
-
-    /// <summary>Moves by its velocity each fixed step (no gravity, no forces); not simulated means its colliders are off.</summary>
+    /// <summary>Not simulated means its colliders are off.</summary>
     public class Rigidbody2D : Component
     {
         public bool simulated = true;
-        public Vector2 velocity;
-        public RigidbodyType2D bodyType = RigidbodyType2D.Dynamic;
     }
 }

@@ -8,17 +8,16 @@ namespace UnityEngine
         public bool enabled = true;
         public int sortingOrder;
         public string sortingLayerName = "Default";
-        public Material sharedMaterial;
         [NonSerialized] Material instanceMaterial;
         [NonSerialized] internal int visState; // 0 not yet checked, 1 visible, 2 not visible
 
-        /// <summary>This renderer's own copy of its shared material, made on first use.</summary>
+        /// <summary>This renderer's own material, made on first use.</summary>
         public Material material
         {
             get
             {
                 if (instanceMaterial == null)
-                    instanceMaterial = sharedMaterial != null ? new Material(sharedMaterial) : new Material();
+                    instanceMaterial = new Material();
                 return instanceMaterial;
             }
             set => instanceMaterial = value;
@@ -41,14 +40,6 @@ namespace UnityEngine
     public class Material : Object
     {
         public Color color = Color.white;
-
-        public Material() { }
-
-        public Material(Material source)
-        {
-            name = source.name;
-            color = source.color;
-        }
 
         /// <summary>Nothing is drawn here, so the offset is not kept.</summary>
         public void SetTextureOffset(string name, Vector2 value) { }

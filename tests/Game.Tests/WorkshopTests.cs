@@ -91,6 +91,10 @@ public class WorkshopTests
         Assert.Equal(2, PlayerPrefsManager.GetMegabombLevel());
         Assert.Contains("Canvas/Workshop/Notice: You Do Not have Enough Resources", Commands.Show());
 
+        Play.Start(() => { PlayerPrefs.SetInt("stars", 500); PlayerPrefsManager.SetShipLoadOut("{\"gunLevel\":1}"); PlayerPrefsManager.SetGunLevel(3); });
+        Play.Do("click Canvas/WorkshopButton", "click Canvas/Workshop/Upgrades/gunUpgrade/Buy");
+        Assert.Equal((100, 4), (PlayerPrefsManager.GetCoins(), PlayerPrefsManager.GetGunLevel())); // from the saved level, not the loadout's
+
         Play.Start(() => { PlayerPrefs.SetInt("stars", 1000); PlayerPrefsManager.SetMagnetLevel(9); });
         Play.Do("click Canvas/WorkshopButton", "click Canvas/Workshop/Upgrades/magnet/Buy");
         Assert.Equal(0, PlayerPrefsManager.GetCoins());
