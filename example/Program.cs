@@ -53,7 +53,20 @@ public static class Commands
         string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return "";
         string arg = words.Length > 1 ? words[1].Trim() : "";
-        switch (words[0])
+        try
+        {
+            return Run(words[0], arg);
+        }
+        catch (Exception e) when (e is ArgumentException || e is FormatException || e is KeyNotFoundException || e is IndexOutOfRangeException)
+        {
+            // A mistyped command: say why, and the host reads the next one.
+            return "cannot " + line.Trim() + ": " + e.Message;
+        }
+    }
+
+    static string Run(string command, string arg)
+    {
+        switch (command)
         {
             case "show": return Show();
             case "click": return Click(arg);
@@ -69,7 +82,7 @@ public static class Commands
             case "wait": Host.Run(float.Parse(arg, CultureInfo.InvariantCulture)); return "";
             case "prefs": return Prefs();
             case "quit": Application.Quit(); return "";
-            default: return "unknown command: " + words[0];
+            default: return "unknown command: " + command;
         }
     }
 

@@ -38,7 +38,6 @@ public static partial class Scenes
         Host.Set(level, "gamePlayUIManager", ui);
         level.eventParser = EventParser.instance;
         level.collectedCoinText = NewText("Coins", canvas, "");
-        level._palyerSpawnManger = new GameObject("PlayerSpwanManager").AddComponent<PlayerSpwanManager>();
         level._shield = (GameObject)Resources.Load("Drops/Shield");
         level._healthCollectible = (GameObject)Resources.Load("Drops/Health");
         level._powerUpReward = (GameObject)Resources.Load("Drops/PowerUp");
@@ -49,8 +48,6 @@ public static partial class Scenes
         ship.AddComponent<PlayerMovement>();
         GunManagerWorkshop guns = ship.AddComponent<GunManagerWorkshop>();
         guns._gunDefinitionScriptableObject = (GunDefinition)Resources.Load("GunDefinition");
-        Host.Set(guns, "_shipNo", PlayerPrefsManager.GetCurrentSelectedShip());
-        Host.Set(guns, "_shipLevel", PlayerPrefsManager.GetGunLevel());
         GameObject body = LvChild("Body", ship.transform);
         body.tag = DataConstants.STR_PLAYER_BODY_TAG;
         SpriteRenderer sprite = body.AddComponent<SpriteRenderer>();
@@ -66,6 +63,8 @@ public static partial class Scenes
         health.hurtColor = Color.red;
         health.playerDeathParticle = (GameObject)Resources.Load("Effects/Explosion");
         health.playerExplosionSound = Clip("playerExplosion");
+        // After the ship, as every scene object is there before any Awake: it hands the ship its guns.
+        level._palyerSpawnManger = new GameObject("PlayerSpwanManager").AddComponent<PlayerSpwanManager>();
     }
 
     static GameObject LvChild(string name, Transform parent, Vector3 localPosition = default)

@@ -1,3 +1,4 @@
+using UnityEditor.Events;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -94,6 +95,8 @@ public static partial class Scenes
         GameObject refill = NewObject("RefillPanel", canvas, false);
         LifeRefilingInModelLevel life = refill.AddComponent<LifeRefilingInModelLevel>();
         RefillButtons(refill.transform, life, life.BuyLifies, life.LoadShope, life.ExitButton);
+        Button open = NewButton("RefillButton", Object.FindObjectOfType<GameplayUIManager>().levelFailedPanel.transform);
+        UnityEventTools.AddBoolPersistentListener(open.onClick, refill.SetActive, true);
     }
 
     /// <summary>The energy refill panel's buy, shop (hidden at first) and exit buttons; gives buy and exit.</summary>

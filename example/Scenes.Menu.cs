@@ -1,3 +1,4 @@
+using UnityEditor.Events;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -23,17 +24,11 @@ public static partial class Scenes
         Text question = Host.Prefab("Confirmation", panel.transform).AddComponent<Text>();
         question.text = "Do you want to exit the game?";
         Host.Set(panel.AddComponent<ExitPanelModel>(), "_confirmationText", question);
-        Host.Prefab("YesButton", panel.transform).AddComponent<Button>();
-        Host.Prefab("NoButton", panel.transform).AddComponent<Button>();
-        GameObject.Find("UIManager").GetComponent<UIManager>().ExitPanel = panel;
-        // Nothing in the game opens the panel: the exit button makes the copy that DestroyClone removes.
-        NewButton("ExitButton", canvas, () =>
-        {
-            UIManager ui = UIManager.instance;
-            ui.ExitPanelCopy = Object.Instantiate(ui.ExitPanel, ui.Canvas);
-            ui.ExitPanelCopy.transform.Find("YesButton").GetComponent<Button>().onClick.AddListener(ui.ExitGame);
-            ui.ExitPanelCopy.transform.Find("NoButton").GetComponent<Button>().onClick.AddListener(ui.DestroyClone);
-        });
+        UIManager ui = GameObject.Find("UIManager").GetComponent<UIManager>();
+        UnityEventTools.AddPersistentListener(Host.Prefab("YesButton", panel.transform).AddComponent<Button>().onClick, ui.ExitGame);
+        UnityEventTools.AddPersistentListener(Host.Prefab("NoButton", panel.transform).AddComponent<Button>().onClick, ui.DestroyClone);
+        ui.ExitPanel = panel;
+        NewButton("ExitButton", canvas, ui.ShowExitPanel);
         NewButton("LeaderboardButton", canvas, () => UIManager.instance.ShowLeaderBoard());
     }
 }

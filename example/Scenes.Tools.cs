@@ -38,12 +38,16 @@ public static partial class Scenes
         if (Tool("wavestester") is string[] waves) AddTool<WavesTester>(waves).waveClass = UnityEngine.Object.FindObjectOfType<Waves>();
         if (Tool("design") != null)
         {
+            // As the inspector's list drawer: each level's element begins with the method its ListDrawerSettings names.
             LevelDesign design = Resources.Load<LevelDesign>(DataConstants.LEVEL_DESIGN_ASSET_PATH);
-            MethodInfo time = typeof(LevelDesign).GetMethod("CalculateApproxTime", BindingFlags.Instance | BindingFlags.NonPublic);
+            string begin = typeof(LevelDesign).GetField("levels").GetCustomAttribute<Sirenix.OdinInspector.ListDrawerSettingsAttribute>().OnBeginListElementGUI;
+            MethodInfo draw = typeof(LevelDesign).GetMethod(begin, BindingFlags.Instance | BindingFlags.NonPublic);
             for (int i = 0; i < design.levels.Count; i++)
             {
-                TimeSpan t = TimeSpan.FromSeconds((float)time.Invoke(design, new object[] { i }));
-                Host.Print("design", $"Level# {i + 1} Total Waves: {design.levels[i].waves.Count} || Enemies: {design.levels[i].EnemyCount()} || Approx Time: {t.Minutes}min & {t.Seconds}s");
+                int drawn = Host.GuiLabels.Count;
+                draw.Invoke(design, new object[] { i });
+                Host.Print("design", string.Join(" ", Host.GuiLabels.Skip(drawn)));
+                Host.GuiLabels.RemoveRange(drawn, Host.GuiLabels.Count - drawn);
             }
         }
     }

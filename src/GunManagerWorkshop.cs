@@ -19,8 +19,8 @@ public class GunManagerWorkshop : MonoBehaviour
     bool hasUpgradeGunstemporary;
     int _powerUpIncrement;
     public GunDefinition _gunDefinitionScriptableObject;
-    [SerializeField]int _shipNo;
-    [SerializeField]int _shipLevel;
+    public int _shipNo;
+    public int _shipLevel;
 
     private void OnEnable()
     {

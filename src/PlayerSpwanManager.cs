@@ -9,6 +9,16 @@ public class PlayerSpwanManager : MonoBehaviour
     [SerializeField]
     private float entryDistance = 8f;
 
+    /// <summary>
+    /// Before any Start: the ship's guns are built for the ship and gun level the inventory holds.
+    /// </summary>
+    void Awake()
+    {
+        GunManagerWorkshop guns = GameObject.FindWithTag(DataConstants.STR_PLAYER_TAG).GetComponent<GunManagerWorkshop>();
+        guns._shipNo = PlayerInventory.instance.GetCurrentShip();
+        guns._shipLevel = PlayerInventory.instance.GetGunLevel();
+    }
+
     void Start()
     {
         PlayerMovement player = GameObject.FindWithTag(DataConstants.STR_PLAYER_TAG).GetComponent<PlayerMovement>();

@@ -68,6 +68,11 @@ public class UIManager : MonoBehaviour
 		}
     }
 
+	// The exit panel is shown as a copy under the scene's canvas; its No button calls DestroyClone.
+	public void ShowExitPanel () {
+		ExitPanelCopy = Instantiate (ExitPanel, Canvas);
+	}
+
 	 public void ExitGame () {
 		Application.Quit ();
 	}

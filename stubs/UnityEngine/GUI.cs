@@ -1,4 +1,4 @@
-// Stand-in for Unity's immediate-mode GUI: GUI.Label keeps its text in Host.GuiLabels; GUILayout draws nothing.
+// Stand-in for Unity's immediate-mode GUI: GUI.Label and GUILayout.Label keep their text in Host.GuiLabels; nothing is drawn.
 namespace UnityEngine
 {
     public static class GUI
@@ -18,13 +18,13 @@ namespace UnityEngine
         public Color textColor { get; set; } = Color.black;
     }
 
-    /// <summary>Editor lists (inspector drawing); nothing is drawn. A button is pressed only when the user presses it.</summary>
+    /// <summary>Editor lists (inspector drawing). A button is pressed only when the user presses it.</summary>
     public static class GUILayout
     {
         /// <summary>Host-facing: the text of the editor button the user presses once, in the next GUI pass that draws it.</summary>
         public static string Pressed;
 
-        public static void Label(string text, params GUILayoutOption[] options) { }
+        public static void Label(string text, params GUILayoutOption[] options) => Host.GuiLabels.Add(text);
 
         public static bool Button(string text, params GUILayoutOption[] options)
         {

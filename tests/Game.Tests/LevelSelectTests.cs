@@ -42,9 +42,13 @@ public class LevelSelectTests
         Assert.Equal((600, 5), (PlayerPrefsManager.GetCoins(), PlayerPrefsManager.GetEnergyQuantity()));
         Play.Do(PlayButton, "click Canvas/DifficultyPanel/Easy");
         PlayerPrefsManager.SetEnergyQuantity(0);
-        GameObject.Find("Canvas").transform.Find("RefillPanel").gameObject.SetActive(true);
-        Play.Do("click Canvas/RefillPanel/BuyOption");
-        Assert.Equal((100, 5), (PlayerPrefsManager.GetCoins(), PlayerPrefsManager.GetEnergyQuantity()));
+        ReferenceManager.instance.GetPlayerHealth()._CurrentHealth = 1;
+        Play.Do("touch 360 1000"); // among the enemies, till the extra-life offer passes and the level fails
+        for (int i = 0; i < 80 && !GameObject.Find("Canvas/LevelFailedPanel"); i++) Play.Do("wait 0.5");
+        int coins = PlayerPrefsManager.GetCoins(); // 600 and the level's
+        Play.Do("click Canvas/LevelFailedPanel/RefillButton", "click Canvas/RefillPanel/BuyOption");
+        Assert.Equal((coins - 500, 5), (PlayerPrefsManager.GetCoins(), PlayerPrefsManager.GetEnergyQuantity()));
+        Assert.Null(GameObject.Find("Canvas/LevelFailedPanel")); // the level starts again
         GameObject.Find("Canvas").transform.Find("RefillPanel").gameObject.SetActive(true);
         Assert.DoesNotContain("BuyOption", Play.Do("wait 0.1", "show"));
         Play.Do("click Canvas/RefillPanel/ShopOption");

@@ -92,6 +92,14 @@ public class ToolsTests
     }
 
     [Fact]
+    public void DesignToolPrintsWhatTheLevelListDraws()
+    {
+        EnterLevel(1, "design");
+        Assert.Equal(10, Host.Lines.Count(l => l.StartsWith("[design] Level# ")));
+        Assert.Contains("[design] Level# 1 Total Waves: 3 || Enemies: 8 || Approx Time: 0min & 14s", Host.Lines);
+    }
+
+    [Fact]
     public void ApproxTimeAddsUpTheWaves()
     {
         var design = ScriptableObject.CreateInstance<LevelDesign>();

@@ -27,10 +27,12 @@ public class WorkshopTests
         Assert.Contains("Canvas/Workshop/Ship3: Ship 3\nCanvas/Workshop/Locked: Locked", Commands.Show());
         Assert.Equal(0, PlayerPrefsManager.GetCurrentSelectedShip());
 
-        Play.Start(() => PlayerPrefs.SetString("unlocked_guns_status", "1 1 1 0 0"));
+        Play.Start(() => { PlayerPrefs.SetString("unlocked_guns_status", "1 1 1 0 0"); PlayerPrefsManager.SetGunLevel(3); });
         Play.Do("click Canvas/WorkshopButton", Carousel + "-200", Carousel + "-200");
         Assert.Contains("Canvas/Workshop/Ship3: Ship 3\nCanvas/Workshop/Selected: Selected", Commands.Show());
         Assert.Equal(2, PlayerPrefsManager.GetCurrentSelectedShip());
+        Play.EnterLevel(1);
+        Assert.Equal("[log] Ship: 2 \nLevel: 3", Host.Lines.Last(l => l.Contains("Ship: ")));
     }
 
     [Fact]

@@ -14,12 +14,14 @@ namespace UnityEngine.Events
         public Object target;
         public string method;
         public float floatArgument;
+        public bool boolArgument;
 
         internal void Invoke()
         {
             if (!target) return;
             var m = target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
-            m.Invoke(target, m.GetParameters().Length == 1 ? new object[] { floatArgument } : null);
+            var parameters = m.GetParameters();
+            m.Invoke(target, parameters.Length == 1 ? new object[] { parameters[0].ParameterType == typeof(bool) ? boolArgument : floatArgument } : null);
         }
     }
 
@@ -68,5 +70,8 @@ namespace UnityEditor.Events
 
         public static void AddFloatPersistentListener(UnityEngine.Events.UnityEvent unityEvent, UnityEngine.Events.UnityAction<float> call, float argument) =>
             unityEvent.persistent.Add(new UnityEngine.Events.PersistentCall { target = (UnityEngine.Object)call.Target, method = call.Method.Name, floatArgument = argument });
+
+        public static void AddBoolPersistentListener(UnityEngine.Events.UnityEvent unityEvent, UnityEngine.Events.UnityAction<bool> call, bool argument) =>
+            unityEvent.persistent.Add(new UnityEngine.Events.PersistentCall { target = (UnityEngine.Object)call.Target, method = call.Method.Name, boolArgument = argument });
     }
 }
