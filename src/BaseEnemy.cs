@@ -259,7 +259,8 @@ public abstract class BaseEnemy : UbhMonoBehaviour, IHealth
     }
 
     /// <summary>
-    /// Health may go below zero. Die is guarded by _Alive, so rewards and score are granted once.
+    /// Health may go below zero. The kill and Die are guarded by _Alive, so kill events, rewards and
+    /// score are granted once, and a killed enemy's colliders stay off.
     /// </summary>
     private void GetHurt(float amount = 1)
     {
@@ -272,14 +273,14 @@ public abstract class BaseEnemy : UbhMonoBehaviour, IHealth
         {
             AudioManager.instance.PlaySingle(hurtSound, hurtSoundVolume);
         }
-        if (_CurrentHealth <= 0)
+        if (_CurrentHealth <= 0 && _Alive)
         {
             EventHub.TriggerEvent(DataConstants.ENEMY_KILLED_EVENT_KEY);
             Die();
             EventHub.TriggerEvent(DataConstants.BONUS_ON_ENEMY_KILLED_EVENT_KEY);
         }
 
-        if (hasIdleBehave)
+        if (hasIdleBehave && _Alive)
 
         {
             // idleHealthCutOff is a percentage from 0 to 100. For example, 30 of 100 health is 30,
@@ -448,9 +449,9 @@ public abstract class BaseEnemy : UbhMonoBehaviour, IHealth
 
         if (_ChestReward != null)
         {
-            // The chest is written onto the prefab, not the spawned instance.
-            _ChestReward.GetComponent<ChestCollectible>().chest = this.chest;
+            // The chest is written onto the spawned instance, which the pool may have used before.
             ChestCollectible chest = UbhSingletonMonoBehavior<UbhObjectPool>.Instance.GetGameObject(_ChestReward, transform.position, Quaternion.identity, false).GetComponent<ChestCollectible>();
+            chest.chest = this.chest;
         }
 
 
@@ -589,13 +590,14 @@ public abstract class BaseEnemy : UbhMonoBehaviour, IHealth
         {
             GetComponent<UbhShotCtrl>().onShoot.AddListener(PlayShotSound);
         }
-        // GetComponentInParent also matches this object. The loop hooks every UbhShotCtrl below
-        // this enemy.
-        if (GetComponentInParent<UbhShotCtrl>())
+        // GetComponentInChildren also matches this object. The loop hooks every active UbhShotCtrl on
+        // or below this enemy, unhooking it first, so each plays one sound a shot however often enabled.
+        if (GetComponentInChildren<UbhShotCtrl>())
         {
             UbhShotCtrl[] shot = GetComponentsInChildren<UbhShotCtrl>();
             for (int i = 0; i < shot.Length; i++)
             {
+                shot[i].onShoot.RemoveListener(PlayShotSound);
                 shot[i].onShoot.AddListener(PlayShotSound);
             }           
         }

@@ -57,6 +57,17 @@ public class BaseEnemyView : MonoBehaviour
             _AnimationDuration += _AnimationDuration < 0.2f ? 0.2f : 0;
         }
     }
+    // The engine stops the flash with this object, e.g. a pooled enemy killed mid-flash: the next
+    // hurt after it comes back starts a new one, from the original colour.
+    void OnDisable()
+    {
+        if (_HurtCoroutine != null)
+        {
+            _HurtCoroutine = null;
+            _View.color = _OriginalColor;
+        }
+    }
+
     IEnumerator HurtAnimation()
     {
         _AnimationDuration = 0.2f;

@@ -18,6 +18,21 @@ public class LevelTests
 
     static BaseEnemy[] Enemies(string name) => Object.FindObjectsOfType<BaseEnemy>().Where(e => e.name == name + "(Clone)").ToArray();
 
+    /// <summary>Runs level 1 until an Enemy1 comes back out of the pool.</summary>
+    static BaseEnemy ReusedEnemy1()
+    {
+        var seen = new System.Collections.Generic.HashSet<BaseEnemy>();
+        var released = new System.Collections.Generic.HashSet<BaseEnemy>();
+        for (int i = 0; i < 1200; i++, Host.Step())
+        {
+            released.UnionWith(seen.Where(e => !e.gameObject.activeSelf));
+            foreach (BaseEnemy e in Enemies("Enemy1"))
+                if (released.Contains(e)) return e;
+                else seen.Add(e);
+        }
+        return null;
+    }
+
     [Fact]
     public void LevelSetUpAppliesTheLevelDesignAndShowsMissionAndScore()
     {
@@ -118,5 +133,28 @@ public class LevelTests
         }
         Assert.True(seen.Select(s => s.Item1).Distinct().Count() < 6, "the second flight reuses pooled enemies");
         Assert.Equal(new[] { (6f, 0.5f) }, seen.Select(s => (s.Item2, s.Item3)).Distinct());
+    }
+
+    [Fact]
+    public void AnEnemyShotPlaysItsSoundOnceAlsoWhenThePoolReusesTheEnemy()
+    {
+        StartLevel(1);
+        BaseEnemy enemy = ReusedEnemy1();
+        int before = Host.Lines.Count(l => l == "[sound] oneshot Audio/enemyShot");
+        enemy.GetComponent<UbhShotCtrl>().onShoot.Invoke();
+        Assert.Equal(before + 1, Host.Lines.Count(l => l == "[sound] oneshot Audio/enemyShot"));
+    }
+
+    [Fact]
+    public void AReusedEnemyComesBackUntintedAndFlashesWhenHurt()
+    {
+        StartLevel(1);
+        BaseEnemy enemy = ReusedEnemy1();
+        Assert.Equal(Color.white, enemy.GetComponent<SpriteRenderer>().color);
+        for (int i = 0; i < 600 && enemy.GetCurrentHealthScale() == 1f; i++) Host.Step();
+        Host.Step();
+        Assert.NotEqual(Color.white, enemy.GetComponent<SpriteRenderer>().color);
+        Play.Do("wait 0.5");
+        Assert.Equal(Color.white, enemy.GetComponent<SpriteRenderer>().color);
     }
 }
