@@ -32,7 +32,7 @@ public class LevelParser : MonoBehaviour
         // Writes one row per distinct enemy prefab name, giving its total count across waves,
         // health per difficulty and coin range. Each call overwrites the file.
         string filePath = GetPath();
-        StreamWriter writer = new StreamWriter(filePath);
+        using StreamWriter writer = new StreamWriter(filePath);
 
         writer.WriteLine("Enemy,Occurence,Easy-Health,Med-Health,Hard-Health,Coins-Min,Coins-Max,Average-Coins,Min-Coins/Enemy,Max-Coins/Enemy");
 
@@ -104,7 +104,7 @@ public class LevelParser : MonoBehaviour
             hardHealth = health * enemyComp.GetHardHealthMultiplier();
         }
         //If enemy has custom meta data that will be assigned for the specific level
-        if (_wavesController.WaveParams[index].prefab.GetComponent<EnemyComponentEditor>() != null)
+        if (enemyComp != null && _wavesController.WaveParams[index].prefab.GetComponent<EnemyComponentEditor>() != null)
         {
             EnemyComponentEditor tempComponent = _wavesController.WaveParams[index].prefab.GetComponent<EnemyComponentEditor>();
             for (int i = 0; i < tempComponent.Level.Length; i++)

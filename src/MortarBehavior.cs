@@ -77,7 +77,7 @@ public class MortarBehavior : MonoBehaviour
         mortarCollider = this.GetComponent<CircleCollider2D>();
         mortarCollider.enabled = false;
         waitForCouroutine = true;
-        startingRotation = new Quaternion(0, 0, 0, 0);
+        startingRotation = Quaternion.identity;
         count = 0;
         rocket.gameObject.SetActive(false);
         playerTransform.position = playerDesiredPos;
@@ -132,12 +132,14 @@ public class MortarBehavior : MonoBehaviour
 
     }
     /// <summary>
-    /// Every beat adds 0.2 s to countDownTillExplosion and subtracts that total from the next
-    /// scale-up time. On the third beat count reaches 3 and the rocket launches.
+    /// Waits out the scale-up, then scales back down over the same time. Every beat adds 0.2 s to
+    /// countDownTillExplosion and subtracts that total from the next scale-up time. On the third
+    /// beat count reaches 3 and the rocket launches.
     /// </summary>
     IEnumerator ScaleDown(float scaleDownInterval)
     {
-        transform.DOScale(mortarSizeScaleDown, scaleUpInterval); 
+        yield return new WaitForSeconds(scaleDownInterval);
+        transform.DOScale(mortarSizeScaleDown, scaleDownInterval); 
         countDownTillExplosion += 0.2f;
         //delay before getting bigger
         count++;
@@ -159,7 +161,7 @@ public class MortarBehavior : MonoBehaviour
         rocket.gameObject.SetActive(true);
         // With From(), the rocket starts at the camera-relative point and eases in to its current
         // position over rocketSpeed seconds.
-        rocket.DOMove(Helper.GetPosRelativeCamera(0.5f, 1, true), rocketSpeed).From().SetEase(Ease.InCubic).OnComplete(FadeAndScaleUp).OnComplete(Blast);
+        rocket.DOMove(Helper.GetPosRelativeCamera(0.5f, 1, true), rocketSpeed).From().SetEase(Ease.InCubic).OnComplete(() => { FadeAndScaleUp(); Blast(); });
         ChangeColorRedSequence = DOTween.Sequence();
         ChangeColorRedSequence.Append(bulletOneColor.DOColor(Color.red, 0.2f)).Join(bulletTwoColor.DOColor(Color.red, 0.2f)).Join(bulletThreeColor.DOColor(Color.red, 0.2f)).Join(bulletTwoColor.DOColor(Color.red, 0.2f));
        

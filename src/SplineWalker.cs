@@ -28,7 +28,7 @@ public class SplineWalker: MonoBehaviour
         if (goingForward)
         {
             progress += Time.deltaTime / duration;
-            if (progress == 1f && count == 0)
+            if (progress >= 1f && count == 0)
             {
                 if (gameObject.GetComponent<AirMineDetonate>() != null)
                 {

@@ -81,7 +81,7 @@ public class SplineWalkerEnemy : BaseEnemy
         bezierSplinePaths[pathCount].transform.position = this.gameObject.transform.position;
         Quaternion intialRotaion = this.gameObject.transform.rotation;
         Quaternion desireRotation = bezierSplinePaths[pathCount].transform.rotation;
-        Quaternion.Lerp(intialRotaion, desireRotation, 0.5f);
+        this.gameObject.transform.rotation = Quaternion.Lerp(intialRotaion, desireRotation, 0.5f);
 
 
 

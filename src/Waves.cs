@@ -226,7 +226,7 @@ public class Waves : MonoBehaviour
 
             }
 
-            if (spawnedEnemyCount == waveParams.count - 1)  //to check if the spawn count has reached the Count
+            if (spawnedEnemyCount == waveParams.count - 1 && lastSpawnedEnemy != null)  //to check if the spawn count has reached the Count
             {
 
                 if (waveParams.hasShieldCollectibleReward)
@@ -491,7 +491,7 @@ public class WaveParameters
         }
 
         // This ensures we are copying the data and not just the pointers 
-        waitInterval = new float[bezierPath.Length - 1];
+        waitInterval = new float[waveParams.waitInterval.Length];
         for (int i = 0; i < waitInterval.Length; i++)
         {
             waitInterval[i] = waveParams.waitInterval[i];
@@ -607,10 +607,10 @@ public class WaveParameters
     private void SetPositionsArraySizeForImmovable()
     {
         Vector2[] oldPositions = this.positions;
-        if (movementMode == MovementMode.Immovable)
+        if (movementMode != MovementMode.BezierPath)
         {
-            // On a count change, only Immovable gets one slot per enemy; every other mode is set
-            // to one slot.
+            // On a count change, Immovable and LinearAtAngle get one slot per enemy; BezierPath is
+            // set to one slot.
             positions = new Vector2[count];
         }
         else

@@ -119,4 +119,28 @@ public class LevelTests
         Assert.True(seen.Select(s => s.Item1).Distinct().Count() < 6, "the second flight reuses pooled enemies");
         Assert.Equal(new[] { (6f, 0.5f) }, seen.Select(s => (s.Item2, s.Item3)).Distinct());
     }
+
+    [Fact]
+    public void AnAirMineAtTheEndOfItsPathSetsOffEveryMineOut()
+    {
+        StartLevel(7);
+        Resources.Load<GameObject>("Enemies/Enemy1").AddComponent<AirMineDetonate>();
+        Play.Do("wait 3.5");
+        Assert.NotEmpty(Enemies("Enemy1"));
+        Play.Do("wait 0.7");
+        Assert.Empty(Enemies("Enemy1"));
+    }
+
+    [Fact]
+    public void AMortarPulsesBeforeItsRocketLaunches()
+    {
+        StartLevel(7);
+        float largest = 0f;
+        for (int i = 0; i < 60 * 14; i++, Host.Step())
+        {
+            MortarBehavior mortar = Object.FindObjectOfType<MortarBehavior>();
+            if (mortar != null) largest = System.Math.Max(largest, mortar.transform.localScale.x);
+        }
+        Assert.Equal(1.03f, largest, 3);
+    }
 }

@@ -89,6 +89,22 @@ public class ToolsTests
         Assert.Equal(enemies + level.waves[0].count, level.EnemyCount());
         end.Invoke(level, new object[] { 0 });
         Assert.Equal(waves + 2, level.waves.Count);
+        level.AddWave();
+        GUILayout.Pressed = "Duplicate Wave";
+        end.Invoke(level, new object[] { waves + 1 });
+        Assert.Equal(waves + 4, level.waves.Count);
+    }
+
+    [Fact]
+    public void ChangingTheQuantityOfAnAngledWaveKeepsASlotPerEnemy()
+    {
+        Play.Start();
+        WaveParameters angled = Resources.Load<LevelDesign>(DataConstants.LEVEL_DESIGN_ASSET_PATH).levels[1].waves
+            .First(w => w.movementMode == MovementMode.LinearAtAngle);
+        Vector2[] positions = angled.positions;
+        angled.count = positions.Length + 1;
+        typeof(WaveParameters).GetMethod("SetPositionsArraySizeForImmovable", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(angled, null);
+        Assert.Equal(positions.Concat(new[] { Vector2.zero }), angled.positions);
     }
 
     [Fact]
