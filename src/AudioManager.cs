@@ -157,7 +157,7 @@ public class AudioManager : MonoBehaviour
     /// </summary>
     public void PlaySingle(AudioClip clip, float volumeScale = 0.5f)
     {
-        if (sfxStatus)
+        if (instance.sfxStatus)
         {
             instance.sfxSource.PlayOneShot(clip, volumeScale);
         }
@@ -176,8 +176,9 @@ public class AudioManager : MonoBehaviour
         // it.
         if (gamePlayMusic && instance.musicSource.clip != instance.gamePlayMusic)
         {
-            instance.musicSource.time = gameplayBGMusicTime;
             instance.musicSource.clip = instance.gamePlayMusic;
+            instance.musicSource.time = gameplayBGMusicTime;
+            instance.musicSource.volume = gamePlayMusicVolume;
             instance.gameplayBGMusicTime = 0;
         }
 
@@ -198,21 +199,21 @@ public class AudioManager : MonoBehaviour
     {
         if (gameOverMusic)
         {
-            musicSource.clip = gameOverMusic;
+            instance.musicSource.clip = gameOverMusic;
         }
     }
     public void PlayLevelCompleteMusic()
     {
         if (levelCompleteMusic)
         {
-            musicSource.clip = levelCompleteMusic;
+            instance.musicSource.clip = levelCompleteMusic;
         }
     }
     public void PlayGameCompleteMusic()
     {
         if (gameCompleteMusic)
         {
-            musicSource.clip = gameCompleteMusic;
+            instance.musicSource.clip = gameCompleteMusic;
         }
     }
     public void PlayUIBGSound()
@@ -236,35 +237,35 @@ public class AudioManager : MonoBehaviour
     {
         if (playerHitSound)
         {
-            sfxSource.PlayOneShot(playerHitSound, playerHitSoundVolume);
+            instance.sfxSource.PlayOneShot(playerHitSound, playerHitSoundVolume);
         }
     }
     public void PlayPlayerShootingSound()
     {
         if (playerShootingSound)
         {
-            sfxSource.PlayOneShot(playerShootingSound, playerShootingSoundVolume);
+            instance.sfxSource.PlayOneShot(playerShootingSound, playerShootingSoundVolume);
         }
     }
     public void PlayCoinCollectibleSound()
     {
         if (coinCollectibleSound)
         {
-            sfxSource.PlayOneShot(coinCollectibleSound, coinCollectibleSoundVolume);
+            instance.sfxSource.PlayOneShot(coinCollectibleSound, coinCollectibleSoundVolume);
         }
     }
     public void PlayPowerUpCollectibleSound()
     {
         if (powerupCollectibleSound)
         {
-            sfxSource.PlayOneShot(powerupCollectibleSound, powerupCollectibleSoundVolume);
+            instance.sfxSource.PlayOneShot(powerupCollectibleSound, powerupCollectibleSoundVolume);
         }
     }
     public void PlayBtnClickSound()
     {
         if (btnClick != null)
         {
-            instance.musicSource.PlayOneShot(btnClick);
+            instance.sfxSource.PlayOneShot(btnClick);
         }
     }
     /// <summary>
@@ -273,7 +274,7 @@ public class AudioManager : MonoBehaviour
     /// </summary>
     public void PlayRandomSfx(params AudioClip[] clips)
     {
-        if (sfxStatus)
+        if (instance.sfxStatus)
         {
             if (clips != null)
             {

@@ -124,11 +124,11 @@ public class LevelManager : MonoBehaviour
         PlayerDamaged = (int)((playerHealth._MaxHealth - playerHealth._CurrentHealth) * 100 / playerHealth._MaxHealth);
         if ((playerHealth._MaxHealth - playerHealth._CurrentHealth) > 0)
         {
-            isPlayerDamaged = false;
+            isPlayerDamaged = true;
         }
         else
         {
-            isPlayerDamaged = true;
+            isPlayerDamaged = false;
         }
         playerDamagePercentageString = "\t  Damage\t\t\t\t\t\t  " + PlayerDamaged + " %";
         gamePlayUIManager.SetPercentageStats(enemyPercentageString, playerDamagePercentageString);

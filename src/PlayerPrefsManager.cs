@@ -143,12 +143,12 @@ public class PlayerPrefsManager
     /// <summary>
     /// Mentions the total_WINS Key member.
     /// </summary>
-    private const string TOTAL_WINS = "total_attempts";
+    private const string TOTAL_WINS = "total_wins";
 
     /// <summary>
     /// Mentions the total_failures Key member.
     /// </summary>
-    private const string TOTAL_FAILURES = "total_attempts";
+    private const string TOTAL_FAILURES = "total_failures";
 
     /// <summary>
     /// Mentions the total_score Key member.
@@ -1137,22 +1137,22 @@ public class PlayerPrefsManager
 
     public static void SetTotalWins(int value)
     {
-        PlayerPrefs.SetInt(TOTAL_ATTEMPTS, value);
+        PlayerPrefs.SetInt(TOTAL_WINS, value);
     }
 
     public static int GetTotalWins()
     {
-        return PlayerPrefs.GetInt(TOTAL_ATTEMPTS);
+        return PlayerPrefs.GetInt(TOTAL_WINS);
     }
 
     public static void SetTotalFailures(int value)
     {
-        PlayerPrefs.SetInt(TOTAL_ATTEMPTS, value);
+        PlayerPrefs.SetInt(TOTAL_FAILURES, value);
     }
 
     public static int GetTotalFailures()
     {
-        return PlayerPrefs.GetInt(TOTAL_ATTEMPTS);
+        return PlayerPrefs.GetInt(TOTAL_FAILURES);
     }
 
     public static int GetTotalScore()

@@ -130,16 +130,16 @@ public class ShopController : MonoBehaviour
                 InGamePurchase("coin", rewardCount,item);
                 break;
             case GameRewardItems.evoStones:
-                InGamePurchase("odfrag", rewardCount, item);
+                InGamePurchase("evostone", rewardCount, item);
 
                 break;
             case GameRewardItems.gems:
-                InGamePurchase("evostone", rewardCount, item);
+                InGamePurchase("gem", rewardCount, item);
 
 
                 break;
             case GameRewardItems.odFrags:
-                InGamePurchase("gem", rewardCount, item);
+                InGamePurchase("odfrag", rewardCount, item);
 
 
                 break;

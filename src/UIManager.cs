@@ -149,19 +149,14 @@ public class UIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Only "ModelLevel" and "MainMenu" are handled here. Any other name is loaded solely by
-    /// LoadLevel's own call.
+    /// LoadLevel has already asked for the scene. Only "MainMenu" is handled here: its loading
+    /// panel is hidden again.
     /// </summary>
     public void LoadingSceneProgress(string sceneName)
     {
-        if (sceneName.Equals("ModelLevel"))
-        {
-            SceneManager.LoadScene("ModelLevel");
-        }
         if (sceneName.Equals("MainMenu"))
         {
             DisableLoadingPannel();
-            SceneManager.LoadScene(sceneName);
         }
     }
     /// <summary>

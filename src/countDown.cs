@@ -9,6 +9,7 @@ public class countDown : MonoBehaviour
     int CountDownTime = 5;
     void OnEnable()
     {
+        CountDownTime = 5;
         StartCoroutine(WaitSecond());
     }
 

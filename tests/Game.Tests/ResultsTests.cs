@@ -36,6 +36,7 @@ public class ResultsTests
         Assert.Equal("Enemies killed 100 %", Line(screen, Complete + "EnemiesKilled"));
         Assert.StartsWith("Stars " + (coins + late) + "/", Line(screen, "Canvas/Stars"));
         Assert.Matches(@"^Damage \d+ %$", Line(screen, Complete + "Damage"));
+        Assert.Equal(Line(screen, Complete + "Damage") != "Damage 0 %", LevelManager.instance.isPlayerDamaged);
         Assert.Contains(Complete + "NextButton", screen);
         Assert.Equal((1, 1), (PlayerPrefsManager.GetStars(), PlayerPrefsManager.GetLevelDifficulty(1)));
         Assert.Contains("[analytics] LevelStatus Easy1 Status=Pass", Host.Lines);

@@ -33,6 +33,17 @@ public class ShopTests
     }
 
     [Fact]
+    public void RowPricedInGemsSpendsGems()
+    {
+        Play.Start(() => { PlayerPrefsManager.SetPowerGems(300); PlayerPrefsManager.SetEvoStone(300); PlayerPrefsManager.SetODFRAG(300); });
+        Resources.Load<EconomyData>("EconomyData").shopItems[1].itemPriceAndDescription.inGamePrice.rewarditem = GameRewardItems.gems;
+        string screen = Play.Do("click Canvas/ShopButton", "click Canvas/Shop/Shield/Buy", "show");
+        Assert.Contains("Canvas/Shop/Shield/Price: 100 gems", screen);
+        Assert.Contains("Canvas/Shop/Notification/Text: Shield Item Purchased", screen);
+        Assert.Equal((200, 300, 300), (PlayerInventory.instance.PowerGems, PlayerInventory.instance.EvoStone, PlayerInventory.instance.ODFrags));
+    }
+
+    [Fact]
     public void ShopRowsLockAtMaximum()
     {
         string screen = OpenShop(("stars", 500), ("shield_quantity", 5), ("megabomb_quantity", 4));
