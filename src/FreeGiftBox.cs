@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using System.Collections;
 using System;
 
@@ -32,13 +33,14 @@ public class FreeGiftBox : MonoBehaviour
             }
             else
             {
-                this.gameObject.SetActive(true);
+                GetComponent<Button>().enabled = true;
                 _watchText.SetActive(true);
             }
         }
         else
         {
-            this.gameObject.SetActive(false);
+            // Hidden but still active, so Update shows the box once a video loads.
+            GetComponent<Button>().enabled = false;
             _watchText.SetActive(false);
             GetTime();
         }
@@ -74,7 +76,7 @@ public class FreeGiftBox : MonoBehaviour
 
         if(_freeGiftCounter <=0)
         {
-            PlayerPrefsManager.SetDate(System.DateTime.Now.ToString());
+            PlayerPrefsManager.SetDate(System.DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss"));
         }
         PlayerPrefsManager.SetFreeGift(_freeGiftCounter);
         PlayerInventory.instance.AddCoins(_rewardCoins);
@@ -85,7 +87,7 @@ public class FreeGiftBox : MonoBehaviour
     {
         EventHub.AttachListener(DataConstants.FREE_GIFT_EVENT_KEY, GiftReward);
         // A calendar day different from the stored date refills the count to 3.
-        if(!System.DateTime.Equals(System.DateTime.Now.Date,System.Convert.ToDateTime(PlayerPrefsManager.GetDate()).Date) )
+        if(!System.DateTime.Equals(System.DateTime.Now.Date,System.DateTime.ParseExact(PlayerPrefsManager.GetDate(), "MM/dd/yyyy HH:mm:ss", null).Date) )
         {
             _freeGiftCounter = 3;
             PlayerPrefsManager.SetFreeGift(_freeGiftCounter);

@@ -18,6 +18,7 @@ public class GunManagerWorkshop : MonoBehaviour
     
     bool hasUpgradeGunstemporary;
     int _powerUpIncrement;
+    IEnumerator _resetGunsUpgrade;
     public GunDefinition _gunDefinitionScriptableObject;
     public int _shipNo;
     public int _shipLevel;
@@ -63,7 +64,10 @@ public class GunManagerWorkshop : MonoBehaviour
             {
                 level += _powerUpIncrement;
             }
-            StartCoroutine(ResetGunsUpgrade());
+            // One timer: a newer boost restarts it rather than adding another.
+            if (_resetGunsUpgrade != null) StopCoroutine(_resetGunsUpgrade);
+            _resetGunsUpgrade = ResetGunsUpgrade();
+            StartCoroutine(_resetGunsUpgrade);
         }
         GunTrigger gun = newObject.AddComponent<GunTrigger>();
 

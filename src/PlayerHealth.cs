@@ -104,6 +104,8 @@ public class PlayerHealth : MonoBehaviour, IHealth
 
     private void OnEnable()
     {
+        // A deactivation stops the shake cooldown before it resets the flag.
+        isScreenShakeable = true;
         EventHub.AttachListener(DataConstants.STOP_DAMAGE_EVENT_KEY, StopDamage);
         EventHub.AttachListener(DataConstants.RESUME_DAMAGE_EVENT_KEY, ResumeDamage);
         EventHub.AttachListener(DataConstants.STOP_DAMAGE_BOSS_DEATH_EVENT_KEY, StopDamageBossDeath);
@@ -333,7 +335,7 @@ public class PlayerHealth : MonoBehaviour, IHealth
     }
     public void ShowHealthPercentage()
     {
-        HealthPercentageMeshRenderer.material.DOFade(255f, 1f);
+        HealthPercentageMeshRenderer.material.DOFade(1f, 1f);
     }
     private IEnumerator WaitHealthText()
     {

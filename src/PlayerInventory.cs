@@ -105,7 +105,7 @@ public class PlayerInventory : MonoBehaviour
     }
     /// <summary>
     /// The saved status is a space-separated list indexed from 1. Unlocking ship 2 of "0 0 0"
-    /// writes "0 1 0 ". A shipNo of 0 or past the list end throws IndexOutOfRangeException.
+    /// writes "0 1 0". A shipNo of 0 or past the list end throws IndexOutOfRangeException.
     /// </summary>
     public void UnlockShip(int shipNo)
     {
@@ -116,7 +116,7 @@ public class PlayerInventory : MonoBehaviour
         {
             status += Unlock + " ";
         }
-        PlayerPrefsManager.SetGunsUnlockedStatus(status);
+        PlayerPrefsManager.SetGunsUnlockedStatus(status.TrimEnd());
     }
 
     public void AddCoinsCollected()

@@ -204,7 +204,7 @@ public class RewardController : MonoBehaviour
         ResetDays();
         PlayerPrefsManager.SetDays(dayCounter);
 
-        PlayerPrefsManager.SetDate(currentDate.Date.ToString());
+        PlayerPrefsManager.SetDate(currentDate.Date.ToString("MM/dd/yyyy HH:mm:ss"));
 
     }
 
@@ -296,6 +296,8 @@ public class RewardController : MonoBehaviour
 
                 var dt1 = Convert.ToDateTime(currentTimeString);
                 var dt2 = Convert.ToDateTime(storedTimeString);
+                // Past midnight the time of day is earlier than the stored one: it is the next day.
+                if (dt1 < dt2) dt1 = dt1.AddDays(1);
 
                 TimeSpan span1 = dt1.Subtract(dt2);
 

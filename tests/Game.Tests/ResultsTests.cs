@@ -56,6 +56,22 @@ public class ResultsTests
     }
 
     [Fact]
+    public void AfterARestartDoubledCoinsPlayOnlyTheShownPanelsEffect()
+    {
+        System.Environment.SetEnvironmentVariable("GAME_TOOLS", "gametesting:skipToLevelCompleted");
+        try
+        {
+            Enter();
+            Play.EnterLevel(1);
+            int seen = Host.Lines.Count;
+            Play.Do("click " + Complete + "RestartButton", "click " + Complete + "DoubleCoinsButton");
+            Assert.Contains(Complete + "DoubleCoinEffect/Coin1", Play.Do("wait 2.1", "show"));
+            Assert.DoesNotContain(Host.Lines.Skip(seen), l => l.StartsWith("[error]"));
+        }
+        finally { System.Environment.SetEnvironmentVariable("GAME_TOOLS", null); }
+    }
+
+    [Fact]
     public void DeathOffersOneExtraLifeThenFails()
     {
         Enter();

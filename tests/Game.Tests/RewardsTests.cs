@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -63,6 +64,42 @@ public class RewardsTests
     }
 
     [Fact]
+    public void GiftBoxShowsOnceAVideoLoadsAfterTheMenuOpened()
+    {
+        Play.Start();
+        Play.Do("click Canvas/ShopButton");
+        AdNetwork.Ready = false;
+        Play.Do("click Canvas/BackButton");
+        Assert.DoesNotContain("Gift", Commands.Show());
+        AdNetwork.Ready = true;
+        Play.Do("wait 0.1");
+        Assert.Contains("Canvas/FreeGiftBox: button [on]\nCanvas/GiftWatchText: Watch", Commands.Show());
+    }
+
+    [Fact]
+    public void OnA12HourClockTheSavedDatesStillReadOnTheNextLaunch()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture, clock = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        clock.DateTimeFormat.LongTimePattern = "hh:mm:ss tt";
+        CultureInfo.CurrentCulture = clock;
+        try
+        {
+            Launch(DateTime.Now.AddDays(-1), () => { });
+            Play.Do("quit");
+            Commands.Start();
+            Assert.Contains("Day1: button [on]", Commands.Show());
+            Play.Do("click Canvas/FreeGiftBox", "click Canvas/FreeGiftBox", "click Canvas/FreeGiftBox", "quit");
+            Commands.Start();
+            Assert.Contains("Day1: button [on]", Commands.Show());
+            Assert.DoesNotContain(Host.Lines, l => l.StartsWith("[error]"));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
+    }
+
+    [Fact]
     public void DayOneClaimPaysOnceAndTheVideoLocksForThreeHours()
     {
         Play.Start();
@@ -86,6 +123,15 @@ public class RewardsTests
         Play.Do("click Canvas/DailyRewards/VideoButton", "wait 1");
         Assert.DoesNotContain("RemainingTime", Commands.Show());
         Assert.Contains("VideoButton: button [off]", Commands.Show());
+    }
+
+    [Fact]
+    public void AVideoTakenJustBeforeMidnightCountsOnPastMidnight()
+    {
+        Launch(DateTime.Now, () => { PlayerPrefsManager.SetGiftCounter(1); PlayerPrefsManager.SetStoredTime("11:59:59 PM"); });
+        Play.Do("wait 0.1");
+        Assert.Matches(@"RemainingTime: 0[0-3]:\d\d:\d\d|VideoButton: button \[on\]", Commands.Show());
+        Assert.DoesNotContain(Host.Lines, l => l.StartsWith("[error]"));
     }
 
     [Fact]

@@ -82,6 +82,21 @@ public class WorkshopTests
     }
 
     [Fact]
+    public void ASecondPowerUpLastsItsFullTenSeconds()
+    {
+        Play.Start();
+        GunManagerWorkshop guns = ShipAtLevel(4);
+        guns.LevelUpGuns(3);
+        Play.Do("wait 5");
+        guns.LevelUpGuns(2);
+        Play.Do("wait 5.1");
+        Assert.Equal("6", GunLevel());
+        Play.Do("wait 5");
+        Assert.Equal("4", GunLevel());
+        Assert.Single(Host.Lines, l => l.EndsWith("Level: 4"));
+    }
+
+    [Fact]
     public void UpgradeRowPaysThePriceAndShowsTheNextLevelUpToAllUpgradesDone()
     {
         Play.Start(() => PlayerPrefs.SetInt("stars", 500));
