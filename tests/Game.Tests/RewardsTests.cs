@@ -64,19 +64,6 @@ public class RewardsTests
     }
 
     [Fact]
-    public void GiftBoxShowsOnceAVideoLoadsAfterTheMenuOpened()
-    {
-        Play.Start();
-        Play.Do("click Canvas/ShopButton");
-        AdNetwork.Ready = false;
-        Play.Do("click Canvas/BackButton");
-        Assert.DoesNotContain("Gift", Commands.Show());
-        AdNetwork.Ready = true;
-        Play.Do("wait 0.1");
-        Assert.Contains("Canvas/FreeGiftBox: button [on]\nCanvas/GiftWatchText: Watch", Commands.Show());
-    }
-
-    [Fact]
     public void OnA12HourClockTheSavedDatesStillReadOnTheNextLaunch()
     {
         CultureInfo culture = CultureInfo.CurrentCulture, clock = (CultureInfo)CultureInfo.InvariantCulture.Clone();
@@ -145,7 +132,7 @@ public class RewardsTests
     }
 
     [Fact]
-    public void WithoutAReadyVideoGiftAndVideoButtonsStayHidden()
+    public void WithoutAReadyVideoGiftAndVideoButtonsStayHiddenAndTheGiftShowsOnceOneLoads()
     {
         Play.Start();
         Play.Do("click Canvas/DailySpin/SpinButton");
@@ -157,5 +144,8 @@ public class RewardsTests
         Assert.DoesNotContain("Gift", screen);
         Assert.Contains("VideoButton: button [off]", screen);
         Assert.DoesNotContain(Host.Lines, l => l.StartsWith("[error]"));
+        AdNetwork.Ready = true;
+        Play.Do("wait 0.1");
+        Assert.Contains("Canvas/FreeGiftBox: button [on]\nCanvas/GiftWatchText: Watch", Commands.Show());
     }
 }
