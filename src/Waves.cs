@@ -641,8 +641,7 @@ public class WaveParameters
     {
         float[] oldWaitInterval = this.waitInterval;
         float[] oldbezierPathDurationInterval = this.duration;
-        int g = this.bezierPath.Length;
-        Debug.Log(g);
+        Debug.Log(this.bezierPath.Length);
         // Three paths give two waits and three durations; with one path or none, waitInterval
         // keeps its old size.
         if (bezierPath.Length > 1)
