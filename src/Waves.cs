@@ -648,7 +648,7 @@ public class WaveParameters
         {
             int intervalValue = (bezierPath.Length - 1);
             this.waitInterval = new float[intervalValue];
-            AddOldpath(oldWaitInterval);
+            AddOldWaitInterval(oldWaitInterval);
         }
 
         this.duration = new float[bezierPath.Length];
@@ -679,7 +679,7 @@ public class WaveParameters
         }
     }
     // method for adding old values of the wait Interval
-    private void AddOldpath(float[] oldWaitInterval)
+    private void AddOldWaitInterval(float[] oldWaitInterval)
     {
         int intervalLen = 0;
         if (oldWaitInterval.Length < waitInterval.Length)
