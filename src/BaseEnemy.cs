@@ -481,11 +481,11 @@ public abstract class BaseEnemy : UbhMonoBehaviour, IHealth
                     gunLevel = 10;
                 }
                 
-                GameObject i = Resources.Load(DataConstants.RESOURCES_POWER_UP_COLLECTIBLE_ICON_PATH + gunLevel) as GameObject;
+                GameObject powerUpIcon = Resources.Load(DataConstants.RESOURCES_POWER_UP_COLLECTIBLE_ICON_PATH + gunLevel) as GameObject;
 
-                if (i.gameObject.GetComponent<SpriteRenderer>().sprite)
+                if (powerUpIcon.gameObject.GetComponent<SpriteRenderer>().sprite)
                 {
-                    reward.gameObject.GetComponent<PowerUpsCollectable>().view.sprite = i.gameObject.GetComponent<SpriteRenderer>().sprite;
+                    reward.gameObject.GetComponent<PowerUpsCollectable>().view.sprite = powerUpIcon.gameObject.GetComponent<SpriteRenderer>().sprite;
                 }
                 reward.gameObject.GetComponent<PowerUpsCollectable>().view.transform.localScale = new Vector3(0.35f, 0.35f, 0.35f);
 
