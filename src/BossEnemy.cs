@@ -222,7 +222,7 @@ public class BossEnemy : BaseEnemy
         Vector3 targatedPosition = new Vector3(0 ,3.84f, 10);
         for (int i = 0; i < 105; i++)
         {
-            _StayPath.transform.localPosition = Vector3.Lerp(_StayPath.transform.localPosition, new Vector3(0, 3.84f, 10), 0.03f);
+            _StayPath.transform.localPosition = Vector3.Lerp(_StayPath.transform.localPosition, targatedPosition, 0.03f);
 
             yield return new WaitForSeconds(0.01f);
         }
