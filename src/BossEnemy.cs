@@ -431,9 +431,7 @@ public class BossBehaviorManager
 
         // The comparison is strict, so a cutoff equal to the fraction is skipped. If no cutoff is
         // lower, FirstOrDefault gives 0f, which only matches a behavior with cutoff 0.
-        IOrderedEnumerable<float> _OrderedEnumerable = _BehaviorsDictionary.Keys.Where(healthThresholds => currentHealth > healthThresholds).OrderByDescending(healthThresholds => healthThresholds);
-
-        return _OrderedEnumerable.FirstOrDefault();
+        return _BehaviorsDictionary.Keys.Where(healthThresholds => currentHealth > healthThresholds).OrderByDescending(healthThresholds => healthThresholds).FirstOrDefault();
     }
 }
 #endregion
