@@ -170,8 +170,8 @@ public class PlayerInventory : MonoBehaviour
 
     public void UpgradeMegabomb()
     {
-        int del = _megaBomb.GetLevel();
-        _megaBomb.SetLevel(del + 1);
+        int level = _megaBomb.GetLevel();
+        _megaBomb.SetLevel(level + 1);
         PlayerPrefsManager.SetMegabombLevel();
         AchievmentsInventory.instance.CheckForAchivemntToClaim();
     }
@@ -209,8 +209,8 @@ public class PlayerInventory : MonoBehaviour
 
     public void UpgradeShield()
     {
-        int del = _shield.GetLevel();
-        _shield.SetLevel(del + 1);
+        int level = _shield.GetLevel();
+        _shield.SetLevel(level + 1);
         PlayerPrefsManager.SetShieldLevel();
         AchievmentsInventory.instance.CheckForAchivemntToClaim();
     }
