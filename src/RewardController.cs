@@ -294,23 +294,23 @@ public class RewardController : MonoBehaviour
                 currentTimeString = DateTime.Now.ToString("hh:mm:ss tt");
                 storedTimeString = PlayerPrefsManager.GetStoredTime();
 
-                var dt1 = Convert.ToDateTime(currentTimeString);
-                var dt2 = Convert.ToDateTime(storedTimeString);
+                var currentTime = Convert.ToDateTime(currentTimeString);
+                var storedTime = Convert.ToDateTime(storedTimeString);
                 // Past midnight the time of day is earlier than the stored one: it is the next day.
-                if (dt1 < dt2) dt1 = dt1.AddDays(1);
+                if (currentTime < storedTime) currentTime = currentTime.AddDays(1);
 
-                TimeSpan span1 = dt1.Subtract(dt2);
+                TimeSpan elapsed = currentTime.Subtract(storedTime);
 
-                var dt3 = Convert.ToDateTime(targetTimeString);
-                // Example: stored 10:00:00 AM and now 11:15:00 AM give span1 01:15:00, so 01:45:00
+                var targetTime = Convert.ToDateTime(targetTimeString);
+                // Example: stored 10:00:00 AM and now 11:15:00 AM give elapsed 01:15:00, so 01:45:00
                 // is shown as remaining.
-                TimeSpan span2 = dt3.Subtract(Convert.ToDateTime(span1.ToString()));
+                TimeSpan remaining = targetTime.Subtract(Convert.ToDateTime(elapsed.ToString()));
 
-                remainingTimeText.text = span2.ToString();
+                remainingTimeText.text = remaining.ToString();
 
                 // Only whole hours count: 2:59:59 elapsed still waits. Gift status 1 is saved so a
                 // restart shows the button.
-                if (span1.Hours >= targetHours)
+                if (elapsed.Hours >= targetHours)
                 {
                     remainingTimeText.gameObject.SetActive(false);
                     ShowVideoButton();
