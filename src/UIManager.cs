@@ -264,11 +264,11 @@ public class UIManager : MonoBehaviour
     /// </summary>
     public void RestartButton()
     {
-        int val = PlayerPrefsManager.GetEnergyQuantity();
-        if( val >= 1)
+        int energy = PlayerPrefsManager.GetEnergyQuantity();
+        if( energy >= 1)
         {
-            val--;
-            PlayerPrefsManager.SetEnergyQuantity(val);
+            energy--;
+            PlayerPrefsManager.SetEnergyQuantity(energy);
             LoadLevel("ModelLevel");
         }
         else
