@@ -292,7 +292,7 @@ public class DifficultySelection : MonoBehaviour
         {
             DisableLevelSelector();
         }
-        if(_levelsCompleted==10)
+        if(_levelsCompleted==TotalLevels)
         {
             _count = TotalLevels;
             DisableLevelSelector();
