@@ -146,8 +146,7 @@ public class LevelParser : MonoBehaviour
 
         // The order is fixed: CreateCSV reads easy, medium and hard health, then min and max
         // coins, by position.
-        float[] arr = new float[] { health, mediumHealth, hardHealth, minCoins, maxCoins };
-        return arr;
+        return new float[] { health, mediumHealth, hardHealth, minCoins, maxCoins };
     }
 
     private string GetPath()
