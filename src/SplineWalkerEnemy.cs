@@ -75,8 +75,7 @@ public class SplineWalkerEnemy : BaseEnemy
     /// </summary>
     IEnumerator SwitchPath(int pathCount)
     {
-        yield return new WaitUntil(() => { bool curr = true;
-        return splineWalker.IsMovementComplete == curr; });
+        yield return new WaitUntil(() => splineWalker.IsMovementComplete == true);
         yield return new WaitForSecondsRealtime(_WaitIntervals[pathCount-1]);
         bezierSplinePaths[pathCount].transform.position = this.gameObject.transform.position;
         Quaternion intialRotaion = this.gameObject.transform.rotation;
