@@ -50,8 +50,7 @@ public class LifeRefiling : MonoBehaviour {
         // afterwards.
         PlayerInventory.instance.SubtractCoins(500);
         PlayerPrefsManager.SetEnergyQuantity(5);
-        int a = PlayerPrefsManager.GetEnergyQuantity();
-        lifeText.text = a.ToString();
+        lifeText.text = PlayerPrefsManager.GetEnergyQuantity().ToString();
         restoreTimerText.text = "- -:- -";
         gameObject.SetActive(false);
     }
