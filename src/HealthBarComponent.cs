@@ -61,8 +61,8 @@ public class HealthBarComponent : UbhMonoBehaviour
     /// </summary>
     void SpawnHealthBar ()
     {
-        var temp = Instantiate(Resources.Load(DataConstants.RESOURCES_HEALTHBAR_PATH), transform) as GameObject;
-        view = temp.GetComponent<HealthBarView>();
+        var healthBar = Instantiate(Resources.Load(DataConstants.RESOURCES_HEALTHBAR_PATH), transform) as GameObject;
+        view = healthBar.GetComponent<HealthBarView>();
         view.transform.localPosition = _Offset;
         view.transform.localScale = _Scale;
     }
