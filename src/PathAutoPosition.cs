@@ -15,11 +15,11 @@ public class PathAutoPosition : MonoBehaviour
 	{
 		if (_ShowDebug)
 		{
-			var pos1 = Camera.main.WorldToScreenPoint(transform.position);
+			var screenPos = Camera.main.WorldToScreenPoint(transform.position);
 			// The gizmo label shows screen position as fractions rounded to two places, e.g. 540
 			// of 1080 pixels gives 0.5.
-			float x = Mathf.Round(pos1.x / Camera.main.pixelWidth * 100) / 100;
-			float y = Mathf.Round(pos1.y / Camera.main.pixelHeight * 100) / 100;
+			float x = Mathf.Round(screenPos.x / Camera.main.pixelWidth * 100) / 100;
+			float y = Mathf.Round(screenPos.y / Camera.main.pixelHeight * 100) / 100;
 			Helper.DrawString(x + "," + y, transform.position,Color.blue);
 		}
 		
