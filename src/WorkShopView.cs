@@ -20,7 +20,7 @@ public class WorkShopView : MonoBehaviour
     public GameObject selectedView;
 
     /// <summary>
-    /// The unlock status is read fresh on each call, e.g. "1 0 0 0 0" (or "1 1 0 0 0 " after a
+    /// The unlock status is read fresh on each call, e.g. "1 0 0 0 0" (or "1 1 0 0 0" after a
     /// purchase), where entry index is the ship index. An unlocked ship is stored as the selected
     /// ship; a locked one leaves the selection as it was.
     /// </summary>
